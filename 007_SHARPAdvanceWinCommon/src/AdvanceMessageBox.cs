@@ -39,7 +39,7 @@ namespace SHARP.Advance.Win.Common {
         /// <param name="id">メッセージＩＤ</param>
         /// <param name="replaceItem">置き換え文字列項目</param>
         /// <returns>ユーザが選択したボタン応答</returns>
-        public DialogResult Show(string id, string[] replaceItem) {
+        public DialogResult Show(string id, params string[] replaceItem) {
             AdvanceMessageInfo ami = factory.GetMessage(id, replaceItem);
             return CreateMessageBox(ami);
         }

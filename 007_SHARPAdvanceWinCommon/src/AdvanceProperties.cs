@@ -423,11 +423,10 @@ namespace SHARP.Advance.Win.Common
                     // GetFullPath resolves the "..", so the site folder is the sibling "site"
                     // folder next to the application folder.
                     string path = System.IO.Path.GetFullPath(AppPath + @"..\site\");
-                    // The result here always ends with "\" because the input did; if it did not,
-                    // the folder name would be appended twice.
-                    if (!path.EndsWith(@"\"))
+                    // The site folder name is added after the platform's separator.
+                    if (!path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                     {
-                        path = path + SiteFolderName + @"\";
+                        path = path + System.IO.Path.DirectorySeparatorChar;
                     }
                     // With an AppPath of "C:\App\bin\" and a SiteFolderName of "s1", this gives
                     // "C:\site\s1\".

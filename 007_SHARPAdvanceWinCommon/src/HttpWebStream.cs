@@ -10,6 +10,7 @@ namespace SHARP.Advance.Win.Common
     /// <summary>
     /// リクエスト応答の状態を保持するオブジェクト
     /// </summary>
+#if SECOND_REQUEST_STATE
     internal class RequestState
     {
         /// <summary>
@@ -137,6 +138,8 @@ namespace SHARP.Advance.Win.Common
         }
     }
 
+#endif
+
     /// <summary>
     /// 要求結果を提供する
     /// </summary>
@@ -175,7 +178,7 @@ namespace SHARP.Advance.Win.Common
         /// <summary>
         /// 受け取りデータ
         /// </summary>
-        public string ReceiveData { get; set; }
+        public string RequestDataString { get; set; }
 
         /// <summary>
         /// 応答取得結果

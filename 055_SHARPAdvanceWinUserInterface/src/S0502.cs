@@ -864,6 +864,7 @@ namespace SHARP.Advance.Win.UserInterface
         }
     }
 
+#if SINGLE_SCREEN_HARNESS
     internal static class Program
     {
         /// <summary>このアプリケーションのメイン エントリ ポイントを表します。</summary>
@@ -875,4 +876,5 @@ namespace SHARP.Advance.Win.UserInterface
             Application.Run(new S0502());
         }
     }
+#endif
 }

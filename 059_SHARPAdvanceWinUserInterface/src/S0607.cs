@@ -7,6 +7,7 @@ using SHARP.Advance.Win.Common;
 
 namespace SHARP.Advance.Win.UserInterface
 {
+#if SINGLE_SCREEN_HARNESS
     internal static class Program
     {
         /// <summary>
@@ -22,6 +23,7 @@ namespace SHARP.Advance.Win.UserInterface
             Application.Run(new S0607());
         }
     }
+#endif
 
     #region UI
     /// <summary>

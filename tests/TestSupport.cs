@@ -1,0 +1,64 @@
+extern alias ais1;
+using System;
+using System.Diagnostics;
+using System.IO;
+using ais1::SHARP.Advance.Win.Common;
+using Xunit;
+
+// The program keeps its state in static properties (AdvanceProperties), so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ais1.Tests
+{
+    /// <summary>
+    /// The installed layout the program expects, made fresh in the test output folder (AdvanceProperties.AppPath):
+    /// mdb/ais1.mdb from the shipped schema, and the site folder of the ready site next to the application folder.
+    /// </summary>
+    public static class TestSupport
+    {
+        /// <summary>The repository root (the folder holding ais1.csproj).</summary>
+        public static readonly string RepoRoot = FindRepoRoot();
+
+        /// <summary>The id of the ready site in the shipped database.</summary>
+        public const string SiteId = "1";
+
+        /// <summary>Makes mdb/ais1.mdb anew from mdb/ais1.sql and opens the ready site.</summary>
+        public static void ResetDatabase()
+        {
+            string mdb = Path.Combine(AdvanceProperties.AppPath, "mdb");
+            Directory.CreateDirectory(mdb);
+            foreach (string file in Directory.GetFiles(mdb))
+            {
+                File.Delete(file);
+            }
+            Run("sqlite3", "-bail \"" + Path.Combine(mdb, "ais1.mdb") + "\" \".read '" + Path.Combine(RepoRoot, "mdb/ais1.sql") + "'\"");
+            AdvanceProperties.SiteId = SiteId;
+        }
+
+        /// <summary>Runs a program and returns what it printed; fails the test on a non-zero exit.</summary>
+        public static string Run(string file, string args)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(file, args);
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            info.RedirectStandardError = true;
+            using (Process p = Process.Start(info))
+            {
+                string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, file + " " + args + ": " + output);
+                return output;
+            }
+        }
+
+        private static string FindRepoRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "ais1.csproj")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            }
+            return dir;
+        }
+    }
+}
