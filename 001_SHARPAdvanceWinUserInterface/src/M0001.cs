@@ -11,6 +11,8 @@ using SHARP.Advance.Win.UserInterface;
 
 namespace SHARP.Advance.Win.UserInterface
 {
+    // The namespace SHARP.Advance.Win.SiteDesignModule (S0104Logic.cs) would hide the class here.
+    using SiteDesignModule = SHARP.Advance.Win.UserControls.SiteDesignModule;
     public partial class M0001 : BaseForm, IFormParent
     {
         #region フィールド

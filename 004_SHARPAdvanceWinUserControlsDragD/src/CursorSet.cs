@@ -15,8 +15,10 @@ namespace SHARP.Advance.Win.UserControls.DragDropSupport
         public Cursor Copy;
         public Cursor None;
         private bool disposed = false;
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern bool DestroyIcon(IntPtr handle);
+        [DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "DestroyIcon")]
+        private static extern bool DestroyIconWin32(IntPtr handle);
+        // user32 exists only on Windows; under Mono the handle belongs to the Cursor alone.
+        private static bool DestroyIcon(IntPtr handle) { return Environment.OSVersion.Platform == PlatformID.Win32NT && DestroyIconWin32(handle); }
         ~CursorSet() { this.Dispose(false); }
         public void Dispose()
         {

@@ -19,7 +19,13 @@ namespace SHARP.Advance.Win.UserControls
             /// <summary>画像をコントロールの左中央に配置します。</summary>
             LeftCenter,
             /// <summary>画像をコントロールの左下に配置します。</summary>
-            LeftBottom
+            LeftBottom,
+            /// <summary>旧名（LeftCenter と同じ）</summary>
+            LEFT = LeftCenter,
+            /// <summary>旧名（LeftTop と同じ）</summary>
+            TOP = LeftTop,
+            /// <summary>旧名（LeftTop と同じ）</summary>
+            NW = LeftTop
         };
 
         private IMAGE_ALIGN iconAlign = IMAGE_ALIGN.LeftTop;

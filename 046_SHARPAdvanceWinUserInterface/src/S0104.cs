@@ -9,6 +9,8 @@ using SHARP.Advance.Win.UserControls;
 
 namespace SHARP.Advance.Win.UserInterface
 {
+    // The namespace SHARP.Advance.Win.SiteDesignModule (S0104Logic.cs) would hide the class here.
+    using SiteDesignModule = SHARP.Advance.Win.UserControls.SiteDesignModule;
     /// <summary>
     /// レイアウト編集画面
     /// </summary>
