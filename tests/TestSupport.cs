@@ -2,6 +2,8 @@ extern alias ais1;
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using ais1::SHARP.Advance.Win.Common;
 using Xunit;
 
@@ -17,7 +19,9 @@ namespace ais1.Tests
     public static class TestSupport
     {
         /// <summary>The repository root (the folder holding ais1.csproj).</summary>
-        public static readonly string RepoRoot = FindRepoRoot();
+        public static readonly string RepoRoot = typeof(TestSupport).Assembly
+            .GetCustomAttributes(typeof(AssemblyMetadataAttribute), false).Cast<AssemblyMetadataAttribute>()
+            .First(a => a.Key == "RepoRoot").Value;
 
         /// <summary>The id of the ready site in the shipped database.</summary>
         public const string SiteId = "1";
@@ -49,16 +53,6 @@ namespace ais1.Tests
                 Assert.True(p.ExitCode == 0, file + " " + args + ": " + output);
                 return output;
             }
-        }
-
-        private static string FindRepoRoot()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "ais1.csproj")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            }
-            return dir;
         }
     }
 }
