@@ -23,6 +23,19 @@ namespace ais1.Tests
             .GetCustomAttributes(typeof(AssemblyMetadataAttribute), false).Cast<AssemblyMetadataAttribute>()
             .First(a => a.Key == "RepoRoot").Value;
 
+        /// <summary>
+        /// The program's AppPath (AppDomain.BaseDirectory) ends with '/' and the code appends relative paths to it
+        /// (mdb, ..\site); the AppDomain xunit makes under Mono gives the folder without it, so it is added here.
+        /// </summary>
+        static TestSupport()
+        {
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            if (!setup.ApplicationBase.EndsWith("/"))
+            {
+                setup.ApplicationBase += "/";
+            }
+        }
+
         /// <summary>The id of the ready site in the shipped database.</summary>
         public const string SiteId = "1";
 

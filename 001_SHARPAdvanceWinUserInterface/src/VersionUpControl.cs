@@ -540,6 +540,8 @@ namespace SHARP.Advance.Win.UserInterface
                 // Without a backup there is nothing to restore.
                 return;
             }
+            // 失敗したステップのトランザクションを閉じてから書き戻す
+            if (dataAccess.IsTransaction()) dataAccess.Rollback();
 
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo
                                 (AppDomain.CurrentDomain.BaseDirectory + @"mdb");
