@@ -317,3 +317,8 @@ namespace SHARP.Advance.Win.UserInterface
 
 
 }
+
+// 名前が using に書かれているだけの名前空間（型は置かない）。
+namespace SHARP.Advance.Win.Edit
+{
+}

@@ -63,15 +63,16 @@ namespace SHARP.Advance.Win.UserInterface
                 if (dt.Rows.Count != 0)
                 {
                     // This first entry is the empty choice, so a link can be left unselected. Its
-                    // fields keep their defaults.
+                    // id is -999, the "no link" value P0104 skips and Update stores as NULL.
                     DtPageData blank = new DtPageData();
+                    blank.Id = -999;
                     al.Add(blank);
 
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         DtPageData data = new DtPageData();
-                        data.PageId = AdvanceUtil.ConvInt(dt.Rows[i]["PAGE_ID"]);
-                        data.PageName = AdvanceUtil.ConvString(dt.Rows[i]["PAGE_NAME"]);
+                        data.Id = AdvanceUtil.ConvInt(dt.Rows[i]["PAGE_ID"]);
+                        data.Name = AdvanceUtil.ConvString(dt.Rows[i]["PAGE_NAME"]);
 
                         al.Add(data);
                     }

@@ -29,8 +29,8 @@ namespace SHARP.Advance.Win.UserInterface {
             // Items are cleared before DataSource is set because a bound combo box cannot hold its
             // own items as well.
             cmb.Items.Clear();
-            cmb.DisplayMember = "PageName";
-            cmb.ValueMember = "PageId";
+            cmb.DisplayMember = "Name";
+            cmb.ValueMember = "Id";
             cmb.DataSource = list;
             
             // Set after binding so the value can match a loaded PageId; -999 matches no page, so

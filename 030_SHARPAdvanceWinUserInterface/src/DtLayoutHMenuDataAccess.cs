@@ -7,10 +7,10 @@ using SHARP.Advance.Win.Common;
 namespace SHARP.Advance.Win.UserInterface
 {
 	/// <summary>
-	/// DtLayoutHMenuDataAccess 
+	/// DtLayoutHMenu2DataAccess 
 	/// 横型メニューページ表示設定データアクセスクラス
 	/// </summary>
-	internal class DtLayoutHMenuDataAccess
+	internal class DtLayoutHMenu2DataAccess
 	{
 		#region ===========定数===========
         private const int MAX_COLUMN_NUMBER		= 6;	// 設定フラグの項目数
@@ -24,7 +24,7 @@ namespace SHARP.Advance.Win.UserInterface
 		/// <summary>
 		/// コンストラクタ
 		/// </summary>
-		public DtLayoutHMenuDataAccess()
+		public DtLayoutHMenu2DataAccess()
 		{
 			_adau =	new AdvanceDataAcccessUtil();
 		}
@@ -36,7 +36,7 @@ namespace SHARP.Advance.Win.UserInterface
 		/// </summary>
 		/// <param name="siteId">サイトID</param>
 		/// <returns>横型メニューページ表示設定情報</returns>
-		public DtLayoutHMenuData GetLayoutHMenuData(int siteId)
+		public DtLayoutHMenu2Data GetLayoutHMenuData(int siteId)
 		{
             string cmdText = string.Empty;
             cmdText += "select * from DT_LAYOUT_HMENU2 ";
@@ -47,7 +47,7 @@ namespace SHARP.Advance.Win.UserInterface
 			cmd.Parameters.Clear();
 			cmd.Parameters.Add(new OleDbParameter("SITE_ID", siteId));
 
-			DtLayoutHMenuData data = new DtLayoutHMenuData();
+			DtLayoutHMenu2Data data = new DtLayoutHMenu2Data();
 			DataSet ds = _adau.Search(cmd);
 			if(ds != null)
 			{
@@ -80,7 +80,7 @@ namespace SHARP.Advance.Win.UserInterface
         /// </summary>
         /// <param name="data">横型メニューページ表示設定情報</param>
         /// <param name="dac"></param>
-        public void Update(DtLayoutHMenuData data, AdvanceDataAcccessUtil dac)
+        public void Update(DtLayoutHMenu2Data data, AdvanceDataAcccessUtil dac)
         {
             string cmdText = string.Empty;
 

@@ -85,7 +85,7 @@ namespace SHARP.Advance.Win.UserInterface
             try
             {
                 // 現在の設定を読み込む
-                DtLayoutHMenuData data = this._plogic.GetLayoutHMenuData(int.Parse(AdvanceProperties.SiteId));
+                DtLayoutHMenu2Data data = this._plogic.GetLayoutHMenuData(int.Parse(AdvanceProperties.SiteId));
                 // "0" means standard settings and any other value means free settings. A null
                 // SetMode throws here, and the catch below shows the unknown-error message.
                 if (data.SetMode.Equals("0"))
@@ -226,7 +226,7 @@ namespace SHARP.Advance.Win.UserInterface
                 AdvanceMessageBox messageBox = new AdvanceMessageBox();
                 bool isSave = true;
 
-                DtLayoutHMenuData data = new DtLayoutHMenuData();
+                DtLayoutHMenu2Data data = new DtLayoutHMenu2Data();
 
 
                 //現在表示しているタブに応じて入力チェック

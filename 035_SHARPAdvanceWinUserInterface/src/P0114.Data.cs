@@ -156,3 +156,8 @@ namespace SHARP.Advance.Win.UserInterface
 
 	}
 }
+
+// 名前が using の別名にだけ書かれている名前空間（型は置かない）。
+namespace SHARP.Advance.Win.FileControl
+{
+}
