@@ -518,3 +518,8 @@ namespace SHARP.Advance.Win.UserInterface
 		#endregion
 	}
 }
+
+// 名前が using に書かれているだけの名前空間（型は置かない）。
+namespace SHARP.Advance.Win.ControlLib
+{
+}
