@@ -54,10 +54,10 @@ namespace ais1.Tests
         [Fact]
         public void InputChecksRejectControlCharactersQuotesAndBadFileNames()
         {
-            Assert.True(AdvanceUtil.IsValidMasterData("", true));
-            Assert.False(AdvanceUtil.IsValidMasterData("", false));
+            Assert.False(AdvanceUtil.IsValidMasterData("", true));
             Assert.True(AdvanceUtil.IsValidMasterData("a\tb", false));
-            Assert.False(AdvanceUtil.IsValidMasterData("一行目\r\n二行目", true));
+            Assert.False(AdvanceUtil.IsValidMasterData("一行目\r\n二行目", false));
+            Assert.True(AdvanceUtil.IsValidMasterData("一行目\r\n二行目", true));
             Assert.True(AdvanceUtil.IsValidConfigData("it's"));
             Assert.False(AdvanceUtil.IsValidConfigData("税込"));
             Assert.True(AdvanceUtil.IsValidFileName("top_01.jpg"));

@@ -145,21 +145,21 @@ namespace SHARP.Advance.Win.Common
 
         #region 入力チェック
         /// <summary>
-        /// マスタ入力値が不正か調べる（必須で未入力、または制御文字を含む場合に真）
+        /// マスタ入力値が不正か調べる（制御文字を含む場合に真。未入力は正しい）
         /// </summary>
         /// <param name="text">入力値</param>
-        /// <param name="required">必須入力か</param>
+        /// <param name="singleLine">1行の入力か（複数行の入力なら改行を許可する）</param>
         /// <returns>不正な場合真</returns>
-        public static bool IsValidMasterData(string text, bool required)
+        public static bool IsValidMasterData(string text, bool singleLine)
         {
             if (string.IsNullOrEmpty(text))
             {
-                return required;
+                return false;
             }
             foreach (char c in text)
             {
                 // 複数行入力の改行は許可する
-                if (char.IsControl(c) && c != '\r' && c != '\n')
+                if (char.IsControl(c) && (singleLine || (c != '\r' && c != '\n')))
                 {
                     return true;
                 }

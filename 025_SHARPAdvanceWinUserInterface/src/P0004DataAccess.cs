@@ -54,6 +54,7 @@ namespace SHARP.Advance.Win.UserInterface
             // A mode not listed here adds no columns to the select list.
             switch (searchMode)
             {
+                case P0004.SERACH_MODE.ITEM:
                 case P0004.SERACH_MODE.ITEM_EDIT:
                     // Two constant zero columns lead this mode's result, so CMD_BASIC_ID is the
                     // third column here but the first in the other modes.
