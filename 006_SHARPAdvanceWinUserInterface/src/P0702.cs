@@ -280,10 +280,10 @@ namespace SHARP.Advance.Win.UserInterface
 			ftpControl.FtpSslDir = serverSetting.SslSiteInitFolder;
 
 			// モード設定
-			ftpControl.Mode = P0902.PROCESS_MODE.UNUSED_FILE_RESEARCH;
+			ftpControl.Mode = P0902.PROCESS_MODE.UNUSED_FILE;
 
 			// サイト設定
-			ftpControl.TargetSite = P0902.TARGET_SITE.HTML_SITE;
+			ftpControl.TargetSite = P0902.TARGET_SITE.MAIN_SITE;
 
 			// タイトル設定
 			ftpControl.TitleWindow = "未使用ファイル調査";
