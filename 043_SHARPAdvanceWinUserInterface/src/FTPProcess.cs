@@ -306,8 +306,8 @@ namespace SHARP.Advance.Win.UserInterface
 					return true;
 				}
 
-				// The command sent is "SITE"-less CHMOD through QUOTE, so the server must accept
-				// it in this form. A failure is only logged at debug level and returns false.
+				// CHMOD goes through QUOTE, and the FTP component sends it as SITE CHMOD. A
+				// failure is only logged at debug level and returns false.
 				string cmdText = string.Format("CHMOD {0} {1}", permission, path);
 				this.ftpTransfer.Invoke(FtpCommand.Quote, cmdText);
 			}

@@ -456,8 +456,8 @@ namespace SHARP.Advance.Win.UserInterface
                 // GetFullPath throws on a null or empty value. Other values get a trailing
                 // backslash, so the www\ and ssl\ joins below hold.
                 localSitePath = Path.GetFullPath(localSitePath);
-                localHtmlPath = localSitePath + "www\\";
-                localSslPath = localSitePath + "ssl\\";
+                localHtmlPath = localSitePath + "www" + Path.DirectorySeparatorChar;
+                localSslPath = localSitePath + "ssl" + Path.DirectorySeparatorChar;
             }
         }
         /// <summary>

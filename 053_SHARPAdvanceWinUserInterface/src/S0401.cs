@@ -336,9 +336,9 @@ namespace SHARP.Advance.Win.UserInterface
             upload.FtpPassword = this.serverSetting.Passwd;
             upload.FtpHtmlDir = this.serverSetting.HtmlInitFolder;
             upload.FtpSiteMaxCapacity = this.serverSetting.MaxCapaSite;
-            upload.Mode = P0902.PROCESS_MODE.UPLOAD;
-            upload.TargetSite = P0902.TARGET_SITE.BLOG;
-            upload.UploadMode = P0902.UPLOAD_MODE.MULDIREC;
+            upload.Mode = P0902.PROCESS_MODE.FTP_BLOG_UPLOAD;
+            upload.TargetSite = P0902.TARGET_SITE.MAIN_SITE;
+            upload.UploadMode = P0902.UPLOAD_MODE.UPDATE_OVERWRITE;
             // AppPath is joined to "blog" without a separator, so AppPath must end with one.
             upload.LocalSitePath = AdvanceProperties.AppPath + BLOG_PATH;
             upload.TitleWindow = "データ転送中";
