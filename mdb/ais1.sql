@@ -133,6 +133,15 @@ CREATE TABLE DT_MODULE_BLOG (
     BLOG_URI TEXT,
     TITLE TEXT
 );
+-- the directories and files last uploaded, per target site: TARGET_SITE 1 main, 2 test, 0 blog (P0902Logic)
+CREATE TABLE DT_SITE_FILE (
+    SITE_ID INTEGER,
+    TARGET_SITE INTEGER,
+    LOCAL_FULL_PATH TEXT,
+    SERVER_FULL_PATH TEXT,
+    FILE_SIZE INTEGER,
+    LAST_UPDATE DATETIME
+);
 -- site layout (S0101, S0604, S0104/S0206 join)
 CREATE TABLE DT_LAYOUT (
     SITE_ID INTEGER,
@@ -268,7 +277,7 @@ CREATE TABLE DT_PAGE_FREE (
     PAGE_TURNING_NEXT TEXT,
     PAGE_TURNING_LAST TEXT
 );
--- inquiry (kind 4) page settings (S0203, missing; inferred from DT_PAGE_FREE and the mail columns of DT_PAGE_ITEM_INQUIRY)
+-- inquiry (kind 4) page settings: background and the application mail (S0203)
 CREATE TABLE DT_PAGE_INQUIRY (
     SITE_ID INTEGER,
     PAGE_ID INTEGER,
@@ -371,7 +380,7 @@ CREATE TABLE DT_PARTS_ITEM_INQUIRY (
     CMD_BASIC_ID TEXT,
     MAIN_ARTICLE_DISP INTEGER
 );
--- inquiry-page input parts (P0203PartsInquiry, M0001)
+-- inquiry-page input parts, on a page or in the stock (PAGE_ID NULL) (S0203, P0203, M0001)
 CREATE TABLE DT_PARTS_INQUIRY (
     SITE_ID INTEGER,
     PARTS_ID INTEGER,
@@ -580,11 +589,25 @@ CREATE TABLE DT_ITEM_VARIATION (
     SITE_ID INTEGER,
     CMD_BASIC_ID TEXT
 );
--- delivery types (P0004)
+-- delivery types (P0004, S0305)
 CREATE TABLE DT_CARRIAGE_TYPE (
     SITE_ID INTEGER,
     DELI_TYPE_ID INTEGER,
     DELI_TYPE_NAME TEXT
+);
+-- payment types (S0306)
+CREATE TABLE DT_PAYMENT_TYPE (
+    SITE_ID INTEGER,
+    PAYMENT_TYPE_ID INTEGER,
+    PAYMENT_TYPE_NAME TEXT
+);
+-- cart settings: the order mail, as the item inquiry page's mail columns (S0304)
+CREATE TABLE DT_CART (
+    SITE_ID INTEGER,
+    RECIEVE_MAIL TEXT,
+    MAIL_SUBJECT TEXT,
+    MAIL_HEADER TEXT,
+    MAIL_FOOTER TEXT
 );
 
 -- ===== masters
@@ -742,8 +765,9 @@ INSERT INTO DT_COLOR_SET VALUES
     (3, 'オレンジ', 6, 4, 0, 102, 204),
     (3, 'オレンジ', 6, 5, 139, 69, 19);
 
--- the step rows the version-up steps insert or update (AppUpdate_1_10_00, 1_20_01, 1_50_00); the other
--- steps of the site-data jobs are not known from the code
+-- the step rows the version-up steps insert or update (AppUpdate_1_10_00, 1_20_01, 1_50_00), then the steps
+-- of the other jobs (the step scripts are the stand-ins under app/make/uniting/perl: 4 style sheet, 22 header,
+-- 25 menu, 30 side menu, 33 footer, 34 products, 35 tax and delivery, 36 users, 39 site settings, 44 pages)
 INSERT INTO DT_UNITING_JOB_SCHEDULE_PATTERN VALUES
     (10, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
     (27, 22, 22, 'make\uniting\perl\', 'step22.pl', 22),
@@ -757,9 +781,28 @@ INSERT INTO DT_UNITING_JOB_SCHEDULE_PATTERN VALUES
     (53, 34, 34, 'make\uniting\perl\', 'step34.pl', 34),
     (53, 35, 35, 'make\uniting\perl\', 'step35.pl', 35),
     (53, 36, 36, 'make\uniting\perl\', 'step36.pl', 36),
-    (53, 39, 39, 'make\uniting\perl\', 'step39.pl', 39);
+    (53, 39, 39, 'make\uniting\perl\', 'step39.pl', 39),
+    (1, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (2, 25, 25, 'make\uniting\perl\', 'step25.pl', 25),
+    (2, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (3, 39, 39, 'make\uniting\perl\', 'step39.pl', 39),
+    (22, 22, 22, 'make\uniting\perl\', 'step22.pl', 22),
+    (22, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (25, 25, 25, 'make\uniting\perl\', 'step25.pl', 25),
+    (25, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (26, 30, 30, 'make\uniting\perl\', 'step30.pl', 30),
+    (26, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (27, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (35, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (44, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (48, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (49, 34, 34, 'make\uniting\perl\', 'step34.pl', 34),
+    (50, 35, 35, 'make\uniting\perl\', 'step35.pl', 35),
+    (51, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (52, 36, 36, 'make\uniting\perl\', 'step36.pl', 36),
+    (53, 44, 44, 'make\uniting\perl\', 'step44.pl', 44);
 
--- the rows AppUpdate_1_30_00 inserts
+-- the rows AppUpdate_1_30_00 inserts, then the jobs of the other screens that schedule (JobSchedule callers)
 INSERT INTO DT_UNITING_JOB_CONTROL VALUES
     ('M0001', '05', 1),
     ('M0001', '05', 2),
@@ -774,11 +817,43 @@ INSERT INTO DT_UNITING_JOB_CONTROL VALUES
     ('M0001', '05', 49),
     ('M0001', '05', 50),
     ('M0001', '05', 51),
-    ('M0001', '05', 52);
+    ('M0001', '05', 52),
+    ('M0001', '01', 2),
+    ('M0001', '03', 1),
+    ('M0001', '04', 1),
+    ('P0002', '', 3),
+    ('P0104', '', 2),
+    ('P0105', '', 22),
+    ('P0107', '', 26),
+    ('P0111', '', 26),
+    ('P0114', '', 26),
+    ('P0117', '', 26),
+    ('P0120', '', 26),
+    ('P0201', '', 2),
+    ('P0307', '', 49),
+    ('S0103', '', 36),
+    ('S0104', '', 26),
+    ('S0201', '', 1),
+    ('S0204', '', 2),
+    ('S0205', '', 1),
+    ('S0205', '', 49),
+    ('S0301', '', 49),
+    ('S0307', '', 50),
+    ('S0401', '', 2),
+    ('S0611', '', 2),
+    ('S0611', '', 3),
+    ('S0611', '', 22),
+    ('S0611', '', 26),
+    ('S0611', '', 36),
+    ('S0611', '', 48),
+    ('S0611', '', 49),
+    ('S0611', '', 50),
+    ('S0611', '', 52),
+    ('S0612', '', 52);
 
 -- ===== the ready site: SITE_ID 1, folder ..\site\sample
 INSERT INTO DT_SERVER VALUES
-    (1, 'サンプルサイト', 'sample', '', '', '', '/usr/bin/perl', '/usr/sbin/sendmail', '', '', 0, '', '', 100, '');
+    (1, 'サンプルサイト', 'sample', '127.0.0.1', 'public_html', 'http://127.0.0.1:11213/ftp/public_html/', '/usr/bin/perl', '/usr/sbin/sendmail', 'user', 'pass', 0, '', '', 100, '');
 INSERT INTO DT_SITE VALUES
     (1, 'サンプルサイト', '', '', '', '', '', '', '', '', '', '', '', NULL, '');
 INSERT INTO DT_MODE_SELECT VALUES
@@ -805,18 +880,18 @@ INSERT INTO DT_LAYOUT_HMENU1 VALUES
 INSERT INTO DT_LAYOUT_HMENU2 VALUES
     (1, '0', NULL, NULL, NULL, NULL, NULL, NULL);
 INSERT INTO DT_LAYOUT_WMENU VALUES
-    (1, '0', NULL, 1, NULL, NULL, NULL, NULL, NULL);
+    (1, '0', NULL, 0, NULL, NULL, NULL, NULL, NULL);
 INSERT INTO DT_LAYOUT_PARTS VALUES
     (1, NULL, NULL, NULL, NULL);
 INSERT INTO DT_LAYOUT_FOOTER VALUES
     (1, '0', 'Copyright サンプルサイト', NULL, NULL, NULL, NULL, NULL, NULL);
--- top page, one category and one page in it
+-- top page (PAGE_ID 0: M0001 opens the page design on PageId "0"), one category and one page in it
 INSERT INTO DT_PAGE VALUES
-    (1, 1, 'トップページ', 1, '000000000', 1, 0, 1, 'トップページ', '', '', '', '', '', '', '', '', '', '', '', '', '', 1),
+    (1, 0, 'トップページ', 1, '000000000', 1, 0, 1, 'トップページ', '', '', '', '', '', '', '', '', '', '', '', '', '', 1),
     (1, 2, 'カテゴリ', 0, '001000000', 1, 0, 1, 'カテゴリ', '', '', '', '', '', '', '', '', '', '', '', '', '', 1),
     (1, 3, 'ページ', 2, '001001000', 1, 0, 1, 'ページ', '', '', '', '', '', '', '', '', '', '', '', '', '', 1);
 INSERT INTO DT_PAGE_FREE VALUES
-    (1, 1, '#FFFFFF', NULL, 10, '次へ', '前へ'),
+    (1, 0, '#FFFFFF', NULL, 10, '次へ', '前へ'),
     (1, 3, '#FFFFFF', NULL, 10, '次へ', '前へ');
 INSERT INTO DT_ITEM_CATEGORY VALUES
     (1, 1, ''),
@@ -851,3 +926,7 @@ INSERT INTO DT_ITEM_FREE VALUES
     (1, 8, '');
 INSERT INTO DT_CARRIAGE_TYPE VALUES
     (1, 1, '通常配送');
+INSERT INTO DT_PAYMENT_TYPE VALUES
+    (1, 1, '銀行振込');
+INSERT INTO DT_CART VALUES
+    (1, '', '', '', '');

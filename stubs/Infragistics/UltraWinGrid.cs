@@ -1,10 +1,12 @@
 // Stands in for the Infragistics grid (Infragistics.Win.UltraWinGrid), built on a WinForms DataGridView that
 // shows the bound data source (a bool column as check boxes). The designer's column settings (width,
-// format, no-edit) are applied to the generated columns; the other layout settings are kept but not drawn.
+// format, no-edit, hidden) are applied to the generated columns; the other layout settings are kept but not drawn.
+// A column given a ValueList shows the item text for its value and is edited with a dropdown list.
 // A double click on a cell raises DoubleClickCell with that cell. Only the members the project calls.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDataSource;
 
@@ -67,6 +69,13 @@ namespace Infragistics.Win.UltraWinGrid
         public int Width { get; set; }
 
         public string Format { get; set; }
+
+        public bool Hidden { get; set; }
+
+        /// <summary>
+        /// 選択肢（データ値と表示文字列）。設定するとドロップダウンで選ぶ
+        /// </summary>
+        public ValueList ValueList { get; set; }
     }
 
     /// <summary>
@@ -271,6 +280,13 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private readonly DataGridView view = new DataGridView();
 
+        /// <summary>
+        /// ValueList の列を編集するドロップダウン
+        /// </summary>
+        private readonly ComboBox dropDown = new ComboBox();
+
+        private DataGridViewCell dropDownCell;
+
         private object dataSource;
 
         private bool initializing;
@@ -284,6 +300,13 @@ namespace Infragistics.Win.UltraWinGrid
             this.view.ColumnAdded += this.View_ColumnAdded;
             this.view.CurrentCellDirtyStateChanged += this.View_CurrentCellDirtyStateChanged;
             this.view.CellDoubleClick += this.View_CellDoubleClick;
+            this.view.CellFormatting += this.View_CellFormatting;
+            this.view.CellClick += this.View_CellClick;
+            this.dropDown.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.dropDown.Visible = false;
+            this.dropDown.SelectionChangeCommitted += this.DropDown_SelectionChangeCommitted;
+            this.dropDown.Leave += (sender, e) => this.dropDown.Visible = false;
+            this.view.Controls.Add(this.dropDown);
             this.Controls.Add(this.view);
         }
 
@@ -350,8 +373,9 @@ namespace Infragistics.Win.UltraWinGrid
                 {
                     if (column.Key == key)
                     {
-                        e.Column.ReadOnly = column.CellActivation == Activation.NoEdit;
+                        e.Column.ReadOnly = column.CellActivation == Activation.NoEdit || column.ValueList != null;
                         e.Column.DefaultCellStyle.Format = column.Format;
+                        e.Column.Visible = !column.Hidden;
                         if (column.Width > 0)
                         {
                             e.Column.Width = column.Width;
@@ -381,6 +405,84 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 this.view.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
+        }
+
+        /// <summary>
+        /// 列の ValueList（なければ null）
+        /// </summary>
+        private ValueList GetValueList(int columnIndex)
+        {
+            string key = this.view.Columns[columnIndex].DataPropertyName;
+            foreach (UltraGridBand band in this.DisplayLayout.BandsSerializer)
+            {
+                foreach (UltraGridColumn column in band.Columns)
+                {
+                    if (column.Key == key && column.ValueList != null)
+                    {
+                        return column.ValueList;
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// ValueList の列は値に対応する表示文字列を見せる
+        /// </summary>
+        private void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            ValueList list = e.RowIndex >= 0 && e.ColumnIndex >= 0 ? this.GetValueList(e.ColumnIndex) : null;
+            if (list != null)
+            {
+                object value = e.Value;
+                e.Value = string.Empty;
+                foreach (KeyValuePair<object, string> item in list.ValueListItems)
+                {
+                    if (object.Equals(item.Key ?? DBNull.Value, value))
+                    {
+                        e.Value = item.Value;
+                    }
+                }
+                e.FormattingApplied = true;
+            }
+        }
+
+        /// <summary>
+        /// ValueList の列のセルをクリックするとドロップダウンを開く
+        /// </summary>
+        private void View_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            ValueList list = e.RowIndex >= 0 && e.ColumnIndex >= 0 ? this.GetValueList(e.ColumnIndex) : null;
+            if (list == null)
+            {
+                return;
+            }
+            this.dropDownCell = this.view.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            this.dropDown.Items.Clear();
+            foreach (KeyValuePair<object, string> item in list.ValueListItems)
+            {
+                this.dropDown.Items.Add(item.Value);
+                if (object.Equals(item.Key ?? DBNull.Value, this.dropDownCell.Value))
+                {
+                    this.dropDown.SelectedIndex = this.dropDown.Items.Count - 1;
+                }
+            }
+            this.dropDown.Bounds = this.view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+            this.dropDown.Visible = true;
+            this.dropDown.Focus();
+            this.dropDown.DroppedDown = true;
+        }
+
+        /// <summary>
+        /// 選んだ項目のデータ値をデータソースの行に書く
+        /// </summary>
+        private void DropDown_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            ValueList list = this.GetValueList(this.dropDownCell.ColumnIndex);
+            object value = list.ValueListItems[this.dropDown.SelectedIndex].Key ?? DBNull.Value;
+            ((DataRowView)this.dropDownCell.OwningRow.DataBoundItem).Row[this.view.Columns[this.dropDownCell.ColumnIndex].DataPropertyName] = value;
+            this.dropDown.Visible = false;
+            this.view.InvalidateCell(this.dropDownCell);
         }
 
         private void View_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

@@ -1,6 +1,6 @@
 // Stands in for the shared parts of the Infragistics Windows Forms controls (namespace Infragistics.Win):
-// the enumerations and the Appearance that the designer code sets, and the value list item collection
-// that fills a category dropdown. Only the members the project calls. The appearance values are kept
+// the enumerations and the Appearance that the designer code sets, and the value list (with its item
+// collection) that fills a category dropdown. Only the members the project calls. The appearance values are kept
 // but not drawn: the stand-in controls use the ordinary WinForms look.
 using System.Collections.Generic;
 using System.Drawing;
@@ -53,6 +53,19 @@ namespace Infragistics.Win
         {
             this.Add(new KeyValuePair<object, string>(dataValue, displayText));
         }
+    }
+
+    /// <summary>
+    /// 選択肢の一覧（グリッドの列に当てるとその列はドロップダウンで選ぶ）
+    /// </summary>
+    public class ValueList
+    {
+        public ValueList()
+        {
+            this.ValueListItems = new ValueListItemsCollection();
+        }
+
+        public ValueListItemsCollection ValueListItems { get; private set; }
     }
 }
 

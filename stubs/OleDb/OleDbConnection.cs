@@ -65,11 +65,11 @@ namespace System.Data.OleDb
         }
 
         /// <summary>
-        /// トランザクションを開始する。
+        /// トランザクションを開始する。Jet のように、書き込むまでは他の接続の書き込みを妨げない（SQLite の BEGIN DEFERRED）。
         /// </summary>
         public OleDbTransaction BeginTransaction()
         {
-            return new OleDbTransaction(Sqlite.BeginTransaction());
+            return new OleDbTransaction(Sqlite.BeginTransaction(true));
         }
 
         /// <summary>開いている SQLite 接続。</summary>
