@@ -839,8 +839,8 @@ namespace SHARP.Advance.Win.UserInterface
         {
             try
             {
-                P0101 P0101 = new P0101();
-                DialogResult ret = P0101.ShowDialog(this);
+                P0101 p0101 = new P0101();
+                DialogResult ret = p0101.ShowDialog(this);
                 // The pattern check comes before the result check, so an empty pattern returns
                 // whatever the dialog answered.
                 if (string.IsNullOrEmpty(AdvanceProperties.PatternId))
