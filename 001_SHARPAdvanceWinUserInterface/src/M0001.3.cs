@@ -403,6 +403,22 @@ namespace SHARP.Advance.Win.UserInterface
         }
 
         /// <summary>
+        /// サーバの未使用ファイルメニュー処理
+        /// </summary>
+        private void ToolStripMenuItem402_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.ShowPopUp(new P0702());
+            }
+            catch (Exception exception)
+            {
+                log.Error(exception);
+                this.advanceMessageBox.ShowUnKnownError();
+            }
+        }
+
+        /// <summary>
         /// サーバ設定リンク処理
         /// </summary>
         private void linkLabel13_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -464,7 +480,15 @@ namespace SHARP.Advance.Win.UserInterface
         /// </summary>
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.ShowSiteDesign(false);
+            this.ShowSiteDesign(this.pictureBox54, string.Empty, new S0101());
+        }
+
+        /// <summary>
+        /// スタイルシートリンク処理
+        /// </summary>
+        private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            this.ShowSiteDesign(this.pictureBox55, "Style_", new S0103());
         }
 
         /// <summary>
@@ -472,27 +496,49 @@ namespace SHARP.Advance.Win.UserInterface
         /// </summary>
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.ShowSiteDesign(true);
+            this.ShowSiteDesign(this.pictureBox56, "FuncSelect_", new S0104());
         }
 
         /// <summary>
-        /// サイト設計の画面（S0101 レイアウト、S0104 機能選択とモジュールストック）を表示する
+        /// 機能追加リンク処理（新しいモジュールはモジュールストックに入る）
         /// </summary>
-        private void ShowSiteDesign(bool isFunctionSelect)
+        private void linkLabel4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            try
+            {
+                AdvanceProperties.ModuleId = string.Empty;
+                this.ShowPopUp(new P0111());
+                if (this.objectListBox2.Visible)
+                {
+                    this.InitModuleStock();
+                }
+            }
+            catch (Exception exception)
+            {
+                log.Error(exception);
+                this.advanceMessageBox.ShowUnKnownError();
+            }
+        }
+
+        /// <summary>
+        /// サイト設計の画面（S0101 レイアウト、S0103 スタイルシート、S0104 機能選択とモジュールストック）を表示する
+        /// </summary>
+        private void ShowSiteDesign(PictureBox mark, string prefix, Form subForm)
         {
             try
             {
                 if (!this.CloseSubForm())
                 {
+                    subForm.Dispose();
                     return;
                 }
-                string prefix = isFunctionSelect ? "FuncSelect_" : string.Empty;
-                this.ChangeMenuMark(isFunctionSelect ? this.pictureBox56 : this.pictureBox54);
+                bool isFunctionSelect = subForm is S0104;
+                this.ChangeMenuMark(mark);
                 this.helpIcon1.HelpFilePath = HelpUrlSet("Site", prefix + "Layout");
                 this.helpIcon2.HelpFilePath = HelpUrlSet("Site", prefix + "Free");
                 this.helpIcon3.HelpFilePath = HelpUrlSet("Site", prefix + "Side");
                 this.helpIcon4.HelpFilePath = HelpUrlSet("Site", prefix + "Module");
-                this.ShowSubForm(isFunctionSelect ? (object)new S0104() : new S0101());
+                this.ShowSubForm(subForm);
                 this.ChangeModuleStockVisible(isFunctionSelect);
                 if (isFunctionSelect)
                 {

@@ -63,7 +63,9 @@ namespace SHARP.Advance.Win.UserInterface
         private PictureBox pictureBox20;
         private PictureBox pictureBox21;
         private PictureBox pictureBox54;
+        private PictureBox pictureBox55;
         private PictureBox pictureBox56;
+        private PictureBox pictureBox57;
         private PictureBox pictureBox58;
         private PictureBox pictureBox59;
         private PictureBox pictureBox60;
@@ -90,6 +92,8 @@ namespace SHARP.Advance.Win.UserInterface
         private Label label8;
         private LinkLabel linkLabel1;
         private LinkLabel linkLabel2;
+        private LinkLabel linkLabel3;
+        private LinkLabel linkLabel4;
         private LinkLabel linkLabel5;
         private LinkLabel linkLabel6;
         private LinkLabel linkLabel7;
@@ -202,7 +206,9 @@ namespace SHARP.Advance.Win.UserInterface
             this.pictureBox20 = new PictureBox();
             this.pictureBox21 = new PictureBox();
             this.pictureBox54 = new PictureBox();
+            this.pictureBox55 = new PictureBox();
             this.pictureBox56 = new PictureBox();
+            this.pictureBox57 = new PictureBox();
             this.pictureBox58 = new PictureBox();
             this.pictureBox59 = new PictureBox();
             this.pictureBox60 = new PictureBox();
@@ -229,6 +235,8 @@ namespace SHARP.Advance.Win.UserInterface
             this.label8 = new Label();
             this.linkLabel1 = new LinkLabel();
             this.linkLabel2 = new LinkLabel();
+            this.linkLabel3 = new LinkLabel();
+            this.linkLabel4 = new LinkLabel();
             this.linkLabel5 = new LinkLabel();
             this.linkLabel6 = new LinkLabel();
             this.linkLabel7 = new LinkLabel();
@@ -288,10 +296,12 @@ namespace SHARP.Advance.Win.UserInterface
                 this.ToolStripMenuItem17, this.ToolStripMenuItem110, new ToolStripSeparator(), this.ToolStripMenuItem30, this.ToolStripMenuItem31,
                 this.ToolStripMenuItem402, this.ToolStripMenuItem410, this.ToolStripMenuItem411 });
             foreach (ToolStripMenuItem unknown in new ToolStripMenuItem[] { this.ToolStripMenuItem33, this.ToolStripMenuItem36, this.ToolStripMenuItem60,
-                this.ToolStripMenuItem62, this.ToolStripMenuItem64, this.ToolStripMenuItem402, this.ToolStripMenuItem410, this.ToolStripMenuItem411 })
+                this.ToolStripMenuItem62, this.ToolStripMenuItem64, this.ToolStripMenuItem410, this.ToolStripMenuItem411 })
             {
                 unknown.Visible = false;
             }
+            this.ToolStripMenuItem402.Text = "サーバの未使用ファイル";
+            this.ToolStripMenuItem402.Click += new System.EventHandler(this.ToolStripMenuItem402_Click);
             this.ToolStripMenuItem10.Click += new System.EventHandler(this.ToolStripMenuItem10_Click);
             this.ToolStripMenuItem11.Click += new System.EventHandler(this.ToolStripMenuItem11_Click);
             this.ToolStripMenuItem12.Click += new System.EventHandler(this.ToolStripMenuItem12_Click);
@@ -355,15 +365,17 @@ namespace SHARP.Advance.Win.UserInterface
                 new UltraTab { Key = "Config", Text = "各種設定", TabPage = tabPageConfig },
                 new UltraTab { Key = "Guide", Text = "機能案内", TabPage = tabPageGuide } });
             // サイト設計
-            tabPageSite.Controls.AddRange(new Control[] { this.pictureBox54, this.pictureBox56, this.helpIcon1, this.helpIcon2, this.helpIcon3,
+            tabPageSite.Controls.AddRange(new Control[] { this.pictureBox54, this.pictureBox55, this.pictureBox56, this.pictureBox57, this.helpIcon1, this.helpIcon2, this.helpIcon3,
                 this.pictureBox13, this.pictureBox14, this.pictureBox15, this.helpIcon4, this.objectListBox2, this.button1,
-                this.linkLabel1, this.linkLabel2 });
+                this.linkLabel1, this.linkLabel3, this.linkLabel2, this.linkLabel4 });
             this.InitLink(this.linkLabel1, this.pictureBox54, "サイト構造・レイアウト", 0, this.linkLabel1_LinkClicked);
-            this.InitLink(this.linkLabel2, this.pictureBox56, "機能選択", 1, this.linkLabel2_LinkClicked);
-            this.InitHelpIcon(this.helpIcon1, 8, 54);
-            this.InitHelpIcon(this.helpIcon2, 40, 54);
-            this.InitHelpIcon(this.helpIcon3, 72, 54);
-            this.InitStock(this.pictureBox13, this.pictureBox14, this.pictureBox15, this.helpIcon4, this.objectListBox2, this.button1, "モジュールストック", 90);
+            this.InitLink(this.linkLabel3, this.pictureBox55, "スタイルシート", 1, this.linkLabel3_LinkClicked);
+            this.InitLink(this.linkLabel2, this.pictureBox56, "機能選択", 2, this.linkLabel2_LinkClicked);
+            this.InitLink(this.linkLabel4, this.pictureBox57, "機能追加", 3, this.linkLabel4_LinkClicked);
+            this.InitHelpIcon(this.helpIcon1, 8, 98);
+            this.InitHelpIcon(this.helpIcon2, 40, 98);
+            this.InitHelpIcon(this.helpIcon3, 72, 98);
+            this.InitStock(this.pictureBox13, this.pictureBox14, this.pictureBox15, this.helpIcon4, this.objectListBox2, this.button1, "モジュールストック", 134);
             this.objectListBox2.Name = "objectListBox2";
             this.button1.Click += new System.EventHandler(this.button1_Click);
             // ページ制作
