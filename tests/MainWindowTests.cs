@@ -224,6 +224,47 @@ namespace ais1.Tests
             Assert.Equal("1.0.0", Row("SELECT MAJOR_VERSION || '.' || MINOR_VERSION || '.' || RELEASE_VERSION FROM DT_VERSION WHERE ORDER_ID = 0"));
         }
 
+        [Fact]
+        public void WhileAnotherCopyRunsFromTheSameFolderASecondStartOnlyWarns()
+        {
+            // Mono shares no named mutex between processes: the other copy is a process holding the lock on <app>/ais1.lock
+            // (this process's own lock from an earlier start is let go first).
+            Type program = typeof(M0001).Assembly.GetType("SHARP.Advance.Win.UserInterface.Program");
+            IDisposable own = (IDisposable)program.GetField("instanceLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            if (own != null)
+            {
+                own.Dispose();
+            }
+            System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("/usr/bin/python3", "-c \"import fcntl, time; f = open('"
+                + Path.Combine(AdvanceProperties.AppPath, "ais1.lock") + "', 'a+'); fcntl.lockf(f, fcntl.LOCK_EX, 1, 0); print(1, flush=True); time.sleep(60)\"");
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            // Without version rows a start that got past the check would stop at the version-up with a message of its own.
+            Exec("DELETE FROM DT_VERSION");
+            using (System.Diagnostics.Process other = System.Diagnostics.Process.Start(info))
+            {
+                other.StandardOutput.ReadLine();
+                try
+                {
+                    MethodInfo main = program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+                    Assert.Equal("既に起動しています。", Assert.Single(Messages(() => main.Invoke(null, null))));
+                }
+                finally
+                {
+                    other.Kill();
+                    other.WaitForExit();
+                    try
+                    {
+                        // the named mutex this thread took, for the other start test
+                        ((System.Threading.Mutex)program.GetField("mutex", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).ReleaseMutex();
+                    }
+                    catch (ApplicationException)
+                    {
+                    }
+                }
+            }
+        }
+
         // The ready site's tree as SetSiteMap builds it: Name = PAGE_ID, Tag = PAGE_KIND.
         private static TreeView Tree()
         {

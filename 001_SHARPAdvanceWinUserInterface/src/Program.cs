@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using SHARP.Advance.Win.Common;
 using System.Threading;
+using System.IO;
 
 namespace SHARP.Advance.Win.UserInterface
 {
@@ -15,6 +16,11 @@ namespace SHARP.Advance.Win.UserInterface
         /// Mutexオブジェクト
         /// </summary>
         private static Mutex mutex;
+
+        /// <summary>
+        /// 二重起動を確かめるロックファイル（Mono では名前付きミューテックスがプロセス間で共有されないため）
+        /// </summary>
+        private static FileStream instanceLock;
         
         // データベースのバージョンがフラグ
         private static bool isDBVersionBig = false;
@@ -45,7 +51,9 @@ namespace SHARP.Advance.Win.UserInterface
             // A zero timeout makes this a non-blocking test; false means another process already
             // owns the named mutex. The static field keeps the mutex referenced for the life of
             // Main so ownership is not lost early.
-            if (!mutex.WaitOne(0, false))            //アプリケーション起動中かどうか
+            // On Mono a named mutex is not shared between processes, so a lock on a file in the
+            // application folder (released when the process ends) is checked as well.
+            if (!mutex.WaitOne(0, false) || !LockInstanceFile())            //アプリケーション起動中かどうか
             {
                 // A second copy shows a warning and exits before touching the database, so two
                 // processes never upgrade the same file at once.
@@ -90,6 +98,24 @@ namespace SHARP.Advance.Win.UserInterface
 
                 //緑化メインメニューを表示
                 Application.Run(new M0001(isDBVersionBig));
+            }
+        }
+
+        /// <summary>
+        /// アプリケーションフォルダのロックファイルを排他ロックする
+        /// </summary>
+        /// <returns>ロックできた場合（他に起動していない）：true</returns>
+        private static bool LockInstanceFile()
+        {
+            try
+            {
+                instanceLock = new FileStream(Path.Combine(AdvanceProperties.AppPath, "ais1.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                instanceLock.Lock(0, 1);
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
             }
         }
 
