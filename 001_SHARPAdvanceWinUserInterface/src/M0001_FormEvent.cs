@@ -483,13 +483,13 @@ namespace SHARP.Advance.Win.UserInterface
         private bool SelectNode(TreeView tv, string fullPath)
         {
             //パスを\で分割
-            string[] paths = fullPath.Split(tv.PathSeparator.ToCharArray());
+            string[] paths = fullPath.Split((tv.PathSeparator + System.IO.Path.DirectorySeparatorChar).ToCharArray());
 
             //\で分割したルートディレクトリ名からTreeNodeを探す
             TreeNode tn = null;
-            // The root node text carries a trailing backslash, for example "C:\", so the first
+            // The root node text carries a trailing separator, for example "C:\" or "/", so the first
             // path part gets one added before matching.
-            tn = this.SearchNode(tv.Nodes, paths[0] + @"\");
+            tn = this.SearchNode(tv.Nodes, paths[0] + System.IO.Path.DirectorySeparatorChar);
             if (tn == null)
             {
                 //見つからない時はfalse

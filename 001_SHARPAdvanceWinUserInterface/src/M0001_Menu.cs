@@ -317,7 +317,7 @@ namespace SHARP.Advance.Win.UserInterface
             parentNode.Nodes.Clear();
 
             //展開するノードのフルパスを使って、下位のディレクトリを取得する
-            DirectoryInfo SelectDir = new DirectoryInfo(parentNode.FullPath);
+            DirectoryInfo SelectDir = new DirectoryInfo(parentNode.FullPath.Replace(@"/\", "/"));
             // The parent directory's GetDirectories call is not inside the per-folder try, so an
             // exception it throws leaves this handler.
             if (SelectDir.Exists)
@@ -372,7 +372,7 @@ namespace SHARP.Advance.Win.UserInterface
         private void treeView3_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {
             // A node whose folder no longer exists cannot be selected.
-            DirectoryInfo _DirectoryInfo = new DirectoryInfo(e.Node.FullPath);
+            DirectoryInfo _DirectoryInfo = new DirectoryInfo(e.Node.FullPath.Replace(@"/\", "/"));
 
             //フォルダが存在しない場合
             if (!_DirectoryInfo.Exists)
@@ -394,7 +394,7 @@ namespace SHARP.Advance.Win.UserInterface
         /// <remarks></remarks>
         private void treeView3_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            DirectoryInfo _DirectoryInfo = new DirectoryInfo(e.Node.FullPath);
+            DirectoryInfo _DirectoryInfo = new DirectoryInfo(e.Node.FullPath.Replace(@"/\", "/"));
             if (_DirectoryInfo.Exists)
             {
                 try
@@ -407,7 +407,7 @@ namespace SHARP.Advance.Win.UserInterface
                         S0501 _S0501 = (S0501)this.MdiChildren[0];
                         // The path is stored in its full DirectoryInfo form, so the saved
                         // reference path is always absolute.
-                        string sFullName = new DirectoryInfo(e.Node.FullPath).FullName;
+                        string sFullName = new DirectoryInfo(e.Node.FullPath.Replace(@"/\", "/")).FullName;
                         _S0501.SetReferenceImage(sFullName);
                         // The path is saved only after the library has accepted it. If
                         // SetReferenceImage throws, the old path is kept.
@@ -417,7 +417,7 @@ namespace SHARP.Advance.Win.UserInterface
                     {
                         //ファイルデータを開いている場合
                         S0502 _S0502 = (S0502)this.MdiChildren[0];
-                        string sFullName = new DirectoryInfo(e.Node.FullPath).FullName;
+                        string sFullName = new DirectoryInfo(e.Node.FullPath.Replace(@"/\", "/")).FullName;
                         _S0502.SetReferenceDoc(sFullName);
                         AdvanceProperties.DocumentFolderPath = sFullName;
                     }

@@ -102,6 +102,7 @@ namespace SHARP.Advance.Win.UserInterface
                         P0703 f = new P0703();
                         // The password dialog is owned by this dialog's owner, not by this dialog.
                         DialogResult R = f.ShowDialog(form.Owner);
+                        f.Dispose();
                         // 入力が確定された場合
                         if (R == DialogResult.OK)
                         {
