@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using SHARP.Advance.Win.UserControls.DragDropSupport;
 
@@ -119,14 +120,20 @@ namespace SHARP.Advance.Win.UserControls {
 			}
 			// A clone travels under the concrete class's full name, which ObjectListBox matches
 			// against its CONTROL_TYPE names.
-			obj.SetData(this.GetType().FullName, this.Clone());
+			Control clone = (Control)this.Clone();
+			obj.SetData(this.GetType().FullName, clone);
 			isSource = true;
 			// ドラッグ開始
 			DragDropEffects effect = DoDragDrop(obj, DragDropEffects.Move);
 			isSource = false;
 			EndDrag();
-			// Move: the target kept the clone, so the original leaves its parent.
-			if(effect == DragDropEffects.Move) {
+			// Mono can return from DoDragDrop (with the last drag-over effect) before the drop has reached the
+			// target: a round trip to the X server (Cursor.Position) brings the drop in and DoEvents hands it over.
+			Point unused = Cursor.Position;
+			Application.DoEvents();
+			// Move: the target kept the clone, so the original leaves its parent. A list that asks 追加/移動 keeps
+			// none yet (it removes the original itself on 移動).
+			if(effect == DragDropEffects.Move && clone.Parent != null) {
 				if(this.Parent != null && this.Parent.Tag == this) {
 					this.Parent.Tag = null;
 				}

@@ -87,7 +87,7 @@ namespace SHARP.Advance.Win.UserControls {
 			}
 		}
 		private void ultraExpandableGroupBoxPanel1_Paint(object sender, PaintEventArgs e) {
-			string text = WebUtility.HtmlDecode(Regex.Replace(this.partsDocument, "<[^>]*>", string.Empty));
+			string text = WebUtility.HtmlDecode(Regex.Replace(this.partsDocument, "<[^>]*>", string.Empty)).Trim();
 			TextRenderer.DrawText(e.Graphics, text, this.Font, this.ultraExpandableGroupBoxPanel1.ClientRectangle, this.ForeColor,
 				TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
 		}

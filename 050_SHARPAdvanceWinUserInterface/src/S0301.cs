@@ -230,7 +230,7 @@ namespace SHARP.Advance.Win.UserInterface {
                 frmChild.InitAddMode();
 
                 // ADDモードで画面遷移
-                if (frmChild.ShowDialog() != System.Windows.Forms.DialogResult.OK) {
+                if (frmChild.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) {
                     // The list is refreshed only when the editor returns OK.
                     return;
                 }
@@ -381,7 +381,7 @@ namespace SHARP.Advance.Win.UserInterface {
                     frmChild.InitModifyMode(AdvanceProperties.ItemId);
 
                     // EDITモードで画面遷移
-                    if (frmChild.ShowDialog() != System.Windows.Forms.DialogResult.OK) {
+                    if (frmChild.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) {
                         // Only OK refreshes the list; any other result leaves it as it is.
                         return;
                     }
@@ -617,7 +617,7 @@ namespace SHARP.Advance.Win.UserInterface {
                 frmChild.SearchMode = P0004.SERACH_MODE.ITEM;
 
                 // 戻るで一覧に戻る場合
-                if (frmChild.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) {
+                if (frmChild.ShowDialog(this) == System.Windows.Forms.DialogResult.Cancel) {
                     // Cancel returns false, so no message appears and the last search kind and
                     // results are kept.
                     frmChild.Close();
