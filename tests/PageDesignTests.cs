@@ -187,6 +187,15 @@ namespace ais1.Tests
         }
 
         [Fact]
+        public void P0205SavedOnItsOwnFlagsThePageJob()
+        {
+            AdvanceProperties.PageId = "6";
+            Sql("UPDATE DT_UNITING_JOB_SCHEDULE SET EXEC_FLG = 0");
+            Save("P0205", dac => new P0205Logic().SetItemView(false, new bool[P0205Logic.ITEM_COUNT], dac));
+            Assert.Equal("1,101,201", Scalar("SELECT GROUP_CONCAT(JOB_ID) FROM DT_UNITING_JOB_SCHEDULE WHERE EXEC_FLG = 1"));
+        }
+
+        [Fact]
         public void TheItemPagesListOnlyItemsStillInTheMasterAndAPageWithoutSettingsGetsNone()
         {
             AdvanceProperties.PageId = "6";
