@@ -2,9 +2,15 @@ extern alias ais1;
 using System;
 using System.Data;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Resources;
+using System.Text;
+using System.Threading;
+using ais1::AxTeldaDex;
 using ais1::System.Data.OleDb;
 using ais1::SHARP.Advance.Win.Common;
+using ais1::SHARP.Advance.Win.UserInterface;
 using Xunit;
 
 namespace ais1.Tests
@@ -106,6 +112,93 @@ namespace ais1.Tests
             Assert.Equal(14 * 3, rows.Count);
             Assert.Equal(1, rows[0]["JOB_ID"]);
             Assert.Equal(252, rows[rows.Count - 1]["JOB_ID"]);
+        }
+
+        [Fact]
+        public void EditorGetsTheSitesLinksAsLocalPathsAndSavingGivesTheSameRelativeLinks()
+        {
+            TestSupport.ResetDatabase();
+            AdvanceProperties.SiteFolderName = "sample";
+            // Japanese text runs on without spaces after a link
+            string html = "<p><a href=\"doc/price.pdf\">料金</a>の表はtop.JPGの下<img src=\"img/top.JPG\"> <a href=\"img/map.png\">地図</a>"
+                + " <a href=\"http://www.example.com/\"><img src=\"http://www.example.com/logo.gif\"></a></p>";
+            AxBrilevexWeCtl editor = new AxBrilevexWeCtl();
+            AdvanceActiveSquareUtil.SetActiveSquareData(editor, html);
+            string local = AdvanceProperties.SitePath + "local/";
+            Assert.Equal(html.Replace("\"img/", "\"" + local + "img/").Replace("\"doc/", "\"" + local + "doc/"), editor.Value);
+            string shown = editor.Value;
+            Assert.Equal(html, AdvanceActiveSquareUtil.ConvertSiteBase(editor));
+            // the editor keeps showing the local files
+            Assert.Equal(shown, editor.Value);
+            Assert.True(AdvanceActiveSquareUtil.IsAllowLocalFilePath(editor));
+            editor.Value += "<img src=\"file:///C:/other/x.png\">";
+            Assert.False(AdvanceActiveSquareUtil.IsAllowLocalFilePath(editor));
+        }
+
+        [Fact]
+        public void TheStartFetchesVerDatAndOnlyANewerVersionThanTheProgramsIsNotTheLatest()
+        {
+            TestSupport.ResetDatabase();
+            UpdateCheck check = new UpdateCheck();
+            Assert.True(check.IsLatest(check.ConvertVersionNumber(AdvanceUtil.GetAppVersion(true))));
+            Assert.True(check.IsLatest(check.ConvertVersionNumber("1.59.99")));
+            Assert.Equal(string.Empty, check.ConvertVersionNumber("1.61 beta"));
+
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/update/";
+            probe.Stop();
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add(url);
+            server.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = server.GetContext();
+                        byte[] body = Encoding.ASCII.GetBytes("1.60.07\r\n");
+                        if (context.Request.Url.AbsolutePath.EndsWith("/ver.dat"))
+                        {
+                            context.Response.OutputStream.Write(body, 0, body.Length);
+                        }
+                        else
+                        {
+                            context.Response.StatusCode = 404;
+                        }
+                        context.Response.Close();
+                    }
+                }
+                catch
+                {
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                ResultRequestState result = Fetch(url + "ver.dat");
+                Assert.True(result.IsRequestComplete);
+                Assert.False(check.IsLatest(check.ConvertVersionNumber(result.RequestDataString)));
+                result = Fetch(url + "none.dat");
+                Assert.False(result.IsRequestComplete);
+                Assert.Equal(HttpStatusCode.NotFound, result.StatusCode);
+            }
+            finally
+            {
+                server.Close();
+            }
+        }
+
+        /// <summary>Sends the request as Splash does and waits for its callback.</summary>
+        private static ResultRequestState Fetch(string url)
+        {
+            ResultRequestState result = null;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                new HttpWebStream().SendRequest(url, r => { result = r; done.Set(); });
+                Assert.True(done.WaitOne(20000));
+            }
+            return result;
         }
     }
 }

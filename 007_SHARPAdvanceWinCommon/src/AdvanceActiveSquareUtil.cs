@@ -106,7 +106,7 @@ namespace SHARP.Advance.Win.Common {
             string prefixImageTag = "(";
             // Matches one or more placeholder prefixes, then path characters, then an image
             // extension, for example "#DIR#/photo.jpg".
-            string imageTagDir = "(#DIR#/)+[\\d\\w\\p{S}\\p{P}]+";
+            string imageTagDir = "(#DIR#/)+[\\d\\w\\p{S}\\p{P}-[\"'<>]]+";
             string imageExtension = string.Empty;
             imageExtension += "(";
             imageExtension += "jpg";
@@ -165,7 +165,7 @@ namespace SHARP.Advance.Win.Common {
             // webフォルダのパスをローカルなフォルダのパスに変更する．
             // 画像パスの変換を行う．
             string prefixImageTag = "(";
-            string imageTagDir = "(#DIR#/)+[\\d\\w\\p{S}\\p{P}]+";
+            string imageTagDir = "(#DIR#/)+[\\d\\w\\p{S}\\p{P}-[\"'<>]]+";
             string imageExtension = string.Empty;
             imageExtension += "(";
             imageExtension += "jpg";
