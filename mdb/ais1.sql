@@ -396,7 +396,7 @@ CREATE TABLE DT_PARTS_INQUIRY (
     INDISPENSABLE_FLG YESNO,
     OPENING_FLG YESNO
 );
--- modules: MODULE_TYPE 'F' free, 'P' pickup; SIDE_KBN 'S' stock (014, S0104)
+-- modules: MODULE_TYPE 'F' free, 'P' pickup, 'D' default; SIDE_KBN 'S' stock, 'L' vertical menu 1, 'R' vertical menu 2 (014, S0104)
 CREATE TABLE DT_MODULE (
     SITE_ID INTEGER,
     MODULE_ID INTEGER,
@@ -822,10 +822,16 @@ INSERT INTO DT_UNITING_JOB_CONTROL VALUES
     ('M0001', '03', 1),
     ('M0001', '04', 1),
     ('P0002', '', 3),
+    ('P0103', '', 22),
     ('P0104', '', 2),
     ('P0105', '', 22),
+    ('P0106', '', 26),
     ('P0107', '', 26),
+    ('P0108', '', 1),
+    ('P0109', '', 48),
     ('P0111', '', 26),
+    ('P0112', '', 26),
+    ('P0113', '', 26),
     ('P0114', '', 26),
     ('P0117', '', 26),
     ('P0120', '', 26),
@@ -958,3 +964,21 @@ INSERT INTO DT_PAYMENT_TYPE VALUES
     (1, 1, '銀行振込');
 INSERT INTO DT_CART VALUES
     (1, '', '', '', '');
+-- the default modules (MODULE_TYPE D) in the module stock, with their settings; module 4 is left to the pickup
+-- module that S0301 keeps, and ids from 101 to the free modules (P0111)
+INSERT INTO DT_MODULE VALUES
+    (1, 1, 'ページリンク', 'D', 1, 0, 'S'),
+    (1, 2, '商品カテゴリ', 'D', 2, 0, 'S'),
+    (1, 3, '商品一覧', 'D', 3, 0, 'S'),
+    (1, 5, 'プロフィール', 'D', 4, 0, 'S'),
+    (1, 6, 'スライドショー', 'D', 5, 0, 'S');
+INSERT INTO DT_MODULE_PAGE_LINK VALUES
+    (1, 1, '1', NULL, NULL, NULL, NULL, NULL, NULL, NULL);
+INSERT INTO DT_MODULE_CATEGORY_LINK VALUES
+    (1, 2, NULL, NULL, NULL, NULL, NULL);
+INSERT INTO DT_MODULE_ITEM_LIST VALUES
+    (1, 3, NULL, NULL, NULL, NULL, NULL);
+INSERT INTO DT_MODULE_PROFILE VALUES
+    (1, 5, NULL, NULL, NULL, NULL, NULL, NULL, 'サンプルサイトのプロフィールです。');
+INSERT INTO DT_MODULE_SLIDESHOW VALUES
+    (1, 6, 'スライドショー', 5, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL);

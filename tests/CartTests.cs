@@ -68,7 +68,7 @@ namespace ais1.Tests
 
             Assert.Equal("00000002", Scalar("SELECT group_concat(CMD_BASIC_ID) FROM DT_ITEM"));
             Assert.Equal("", Scalar("SELECT RECOM_CMD_ID2 FROM DT_ITEM"));
-            Assert.Equal(0, Count("DT_PARTS") + Count("DT_PARTS_ITEM") + Count("DT_MODULE"));
+            Assert.Equal(0, Count("DT_PARTS") + Count("DT_PARTS_ITEM") + Count("DT_MODULE WHERE MODULE_ID = 7"));
             // the pickup row of module 4 stays, emptied
             Assert.Equal("4 ", Scalar("SELECT group_concat(MODULE_ID || ' ' || CMD_BASIC_ID) FROM DT_MODULE_PICKUP_ITEM"));
         }

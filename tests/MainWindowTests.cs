@@ -157,7 +157,7 @@ namespace ais1.Tests
 
             Assert.Equal("6", Row("SELECT GROUP_CONCAT(PARTS_ID) FROM DT_PARTS"));
             Assert.Equal(6, M0001Logic.GetPartsData().Rows[0]["PARTS_ID"]);
-            Assert.Equal("8:1", Row("SELECT GROUP_CONCAT(MODULE_ID || ':' || MODULE_STOCK_DISP) FROM DT_MODULE"));
+            Assert.Equal("8:1", Row("SELECT GROUP_CONCAT(MODULE_ID || ':' || MODULE_STOCK_DISP) FROM DT_MODULE WHERE MODULE_ID > 6"));
             Assert.Equal("0", Row("SELECT COUNT(*) FROM DT_MODULE_FREE"));
         }
 

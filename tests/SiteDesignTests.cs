@@ -8,6 +8,9 @@ using ais1::AxTeldaDex;
 using ais1::System.Data.OleDb;
 using ais1::SHARP.Advance.Win.Common;
 using ais1::SHARP.Advance.Win.UserInterface;
+using ais1::SHARP.Advance.Win.UserControls;
+using ais1::Infragistics.Win.UltraWinEditors;
+using ais1::Infragistics.Win.UltraWinTabControl;
 using Xunit;
 
 namespace ais1.Tests
@@ -119,7 +122,7 @@ namespace ais1.Tests
             DataTable modules = logic.GetModuleInfo().Tables[0];
             Assert.Equal(new[] { "102 L", "103 R", "101 R" },
                 modules.Rows.Cast<DataRow>().Select(r => r["MODULE_ID"] + " " + r["SIDE_KBN"]));
-            Assert.Equal(4, AdvanceUtil.ConvInt(Scalar("SELECT MAX(MODULE_STOCK_DISP) FROM DT_MODULE")));
+            Assert.Equal(9, AdvanceUtil.ConvInt(Scalar("SELECT MAX(MODULE_STOCK_DISP) FROM DT_MODULE")));
         }
 
         [Fact]
@@ -167,75 +170,108 @@ namespace ais1.Tests
         }
 
         [Fact]
-        public void P0106AndP0107KeepTheTwoVerticalMenusInTheirOwnTables()
+        public void P0106AndP0107EditEachItsOwnVerticalMenuAndRefuseAnEmptyModuleInterval()
         {
-            // the shipped rows are unset: an unset interval reads -1 for menu 1 and 0 for menu 2
-            Assert.Equal(-1, new P0106Logic().GetLayoutHMenuData(1).ModuleInterval);
-            Assert.Equal(0, new P0107Logic().GetLayoutHMenuData(1).ModuleInterval);
-            DtLayoutHMenuData menu1 = new DtLayoutHMenuData();
-            menu1.DispPosition = "L";
-            menu1.ModuleInterval = 5;
-            menu1.MenuWidth = 180;
-            menu1.MenuWidthUnit = "X";
-            Save("P0106", dac => new P0106Logic().Update(menu1, dac));
-            DtLayoutHMenu2Data menu2 = new DtLayoutHMenu2Data();
-            menu2.DispPosition = "R";
-            menu2.ModuleInterval = 8;
-            menu2.BkColor = "#FFFFFF";
-            Save("P0107", dac => new P0107Logic().Update(menu2, dac));
-
-            DtLayoutHMenuData saved1 = new P0106Logic().GetLayoutHMenuData(1);
-            DtLayoutHMenu2Data saved2 = new P0107Logic().GetLayoutHMenuData(1);
-            Assert.Equal("L 5 180 X", saved1.DispPosition + " " + saved1.ModuleInterval + " " + saved1.MenuWidth + " " + saved1.MenuWidthUnit);
-            Assert.Equal("R 8 #FFFFFF", saved2.DispPosition + " " + saved2.ModuleInterval + " " + saved2.BkColor);
+            string[] saved = new string[2];
+            for (int i = 0; i < 2; i++)
+            {
+                using (P0107 form = i == 0 ? new P0106() : new P0107())
+                {
+                    form.Show();
+                    UltraNumericEditor interval = TestSupport.Field<UltraNumericEditor>(form, "uneModule");
+                    interval.Value = DBNull.Value;
+                    Assert.Contains("モジュールの間隔", Assert.Single(SaveForm(form)));
+                    interval.Value = 5 + i;
+                    TestSupport.Field<AlignBox>(form, "albDispAlign").AlignValue = i == 0 ? "L" : "R";
+                    WidthBox width = TestSupport.Field<WidthBox>(form, "wdbMenu");
+                    width.WidthValue = 180;
+                    width.WidthUnit = "X";
+                    Assert.Contains("保存", Assert.Single(SaveForm(form)));
+                }
+            }
+            DtLayoutHMenuData menu1 = new P0106Logic().GetLayoutHMenuData(1);
+            DtLayoutHMenuData menu2 = new P0107Logic().GetLayoutHMenuData(1);
+            Assert.Equal("L 5 180 X", menu1.DispPosition + " " + menu1.ModuleInterval + " " + menu1.MenuWidth + " " + menu1.MenuWidthUnit);
+            Assert.Equal("R 6 180 X", menu2.DispPosition + " " + menu2.ModuleInterval + " " + menu2.MenuWidth + " " + menu2.MenuWidthUnit);
         }
 
         [Fact]
-        public void P0103SavesTheHeaderAndTheFreeModeClearsTheStandardColumns()
+        public void P0103SavesTheHeaderOfTheShownTabAndRefusesAControlCharacterInTheLink()
         {
-            P0103Logic logic = new P0103Logic();
-            DtLayoutHeaderData header = logic.GetLayoutHeaderData(1);
-            Assert.Equal("サンプルサイト", header.HeaderText);
-            header.TextPosition = "C";
-            header.HeaderHeight = 90;
-            Save("P0103", dac => logic.Update(header, dac));
-            Assert.Equal("C 90", logic.GetLayoutHeaderData(1).TextPosition + " " + logic.GetLayoutHeaderData(1).HeaderHeight);
+            using (P0103 form = new P0103())
+            {
+                form.Show();
+                TextBox text = TestSupport.Field<TextBox>(form, "txtHeaderText");
+                Assert.Equal("サンプルサイト", text.Text);
+                text.Text = "見出し";
+                TestSupport.Field<AlignBox>(form, "albTextPosition").AlignValue = "C";
+                TestSupport.Field<UltraNumericEditor>(form, "uneHeight").Value = 90;
+                TextBox link = TestSupport.Field<TextBox>(form, "txtLink");
+                link.Text = "a\tb";
+                Assert.Contains("URL(パス)", Assert.Single(SaveForm(form)));
+                Assert.Equal("サンプルサイト", new P0103Logic().GetLayoutHeaderData(1).HeaderText);
+                link.Text = "index.html";
+                Assert.Contains("保存", Assert.Single(SaveForm(form)));
+            }
+            DtLayoutHeaderData saved = new P0103Logic().GetLayoutHeaderData(1);
+            Assert.Equal("0 見出し C 90 index.html", saved.SetMode + " " + saved.HeaderText + " " + saved.TextPosition + " " + saved.HeaderHeight + " " + saved.LinkAhead);
 
-            header.SetMode = "1";
-            header.FreeSetContetnt = "<h1>site</h1>";
-            Save("P0103", dac => logic.Update(header, dac));
-            DtLayoutHeaderData saved = logic.GetLayoutHeaderData(1);
-            Assert.Equal("<h1>site</h1>", saved.FreeSetContetnt);
-            Assert.Equal("", saved.HeaderText);
-            Assert.True(saved.IsConfig);
+            // the free tab saves the HTML alone, and the dialog opens on it again
+            using (P0103 form = new P0103())
+            {
+                form.Show();
+                UltraTabControl tabs = TestSupport.Field<UltraTabControl>(form, "utcConfig");
+                TestSupport.Messages(() => tabs.SelectedTab = tabs.Tabs[1], true);
+                TestSupport.Field<AxBrilevexWeCtl>(form, "as6FreeConfig").Value = "<h1>site</h1>";
+                Assert.Contains("保存", Assert.Single(SaveForm(form)));
+            }
+            saved = new P0103Logic().GetLayoutHeaderData(1);
+            Assert.Equal("1 <h1>site</h1>", saved.SetMode + " " + saved.FreeSetContetnt + saved.HeaderText);
+            using (P0103 form = new P0103())
+            {
+                form.Show();
+                Assert.Equal(1, TestSupport.Field<UltraTabControl>(form, "utcConfig").SelectedTab.Index);
+            }
         }
 
         [Fact]
-        public void P0108SavesThePartsArea()
+        public void P0108SavesThePartsAreaAndRefusesAWidthWithoutItsUnit()
         {
-            P0108Logic logic = new P0108Logic();
-            DtLayoutPartsData parts = logic.GetLayoutPartsData(1);
-            Assert.False(parts.IsConfig);
-            parts.DispPosition = "R";
-            parts.PartsWidth = 500;
-            parts.PartsWidthUnit = "X";
-            Save("P0108", dac => logic.Update(parts, dac));
-            DtLayoutPartsData saved = logic.GetLayoutPartsData(1);
-            Assert.Equal("R 500 X", saved.DispPosition + " " + saved.PartsWidth + " " + saved.PartsWidthUnit);
-            Assert.True(saved.IsConfig);
+            using (P0108 form = new P0108())
+            {
+                form.Show();
+                TestSupport.Field<AlignBox>(form, "albDispAlign").AlignValue = "R";
+                TestSupport.Field<UltraNumericEditor>(form, "uneModule").Value = 8;
+                WidthBox width = TestSupport.Field<WidthBox>(form, "wdbParts");
+                width.WidthValue = 500;
+                width.WidthUnit = "";
+                Assert.Contains("パーツの幅", Assert.Single(SaveForm(form)));
+                Assert.False(new P0108Logic().GetLayoutPartsData(1).IsConfig);
+                width.WidthUnit = "X";
+                Assert.Contains("保存", Assert.Single(SaveForm(form)));
+            }
+            DtLayoutPartsData saved = new P0108Logic().GetLayoutPartsData(1);
+            Assert.Equal("R 8 500 X", saved.DispPosition + " " + saved.ModuleInterval + " " + saved.PartsWidth + " " + saved.PartsWidthUnit);
         }
 
         [Fact]
-        public void P0109SavesTheFooter()
+        public void P0109SavesTheFooterAndRefusesAColourOutOfRange()
         {
-            P0109Logic logic = new P0109Logic();
-            DtLayoutFooterData footer = logic.GetLayoutFooterData(1);
-            Assert.Equal("Copyright サンプルサイト", footer.FooterText);
-            footer.DispPosition = "C";
-            footer.CahrColor = "#333333";
-            Save("P0109", dac => logic.Update(footer, dac));
-            DtLayoutFooterData saved = logic.GetLayoutFooterData(1);
-            Assert.Equal("C #333333", saved.DispPosition + " " + saved.CahrColor);
+            using (P0109 form = new P0109())
+            {
+                form.Show();
+                Assert.Equal("Copyright サンプルサイト", TestSupport.Field<TextBox>(form, "txtFooterText").Text);
+                TestSupport.Field<FontBox>(form, "ftbType").FontValue = "H";
+                TestSupport.Field<AlignBox>(form, "albDispAlign").AlignValue = "C";
+                ColorImageBox color = TestSupport.Field<ColorImageBox>(form, "cibForeColor");
+                color.SelectedColor = "#333333";
+                TestSupport.Field<TextBox>(color, "txtRed").Text = "300";
+                Assert.Contains("文字色", Assert.Single(SaveForm(form)));
+                color.SelectedColor = "#333333";
+                Assert.Contains("保存", Assert.Single(SaveForm(form)));
+            }
+            DtLayoutFooterData saved = new P0109Logic().GetLayoutFooterData(1);
+            Assert.Equal("H C #333333", saved.FontKind + " " + saved.DispPosition + " " + saved.CahrColor);
             Assert.True(P0109Logic.IsLengthForHtml(new string('a', 65536)) && !P0109Logic.IsLengthForHtml(new string('a', 65537)));
         }
 
@@ -285,25 +321,81 @@ namespace ais1.Tests
         }
 
         [Fact]
-        public void P0112AndP0113SaveTheItemListAndCategoryLinkModules()
+        public void P0112AndP0113SaveTheirModulesAndRefuseAColourOutOfRange()
         {
-            AdvanceProperties.ModuleId = "7";
-            Sql("INSERT INTO DT_MODULE_ITEM_LIST (SITE_ID, MODULE_ID) VALUES (1, 7)");
-            Sql("INSERT INTO DT_MODULE_CATEGORY_LINK (SITE_ID, MODULE_ID) VALUES (1, 7)");
+            // the shipped item list module is 3, the category link module 2
+            string[] ids = { "3", "2" };
+            for (int i = 0; i < 2; i++)
+            {
+                AdvanceProperties.ModuleId = ids[i];
+                using (P0112 form = i == 0 ? new P0112() : new P0113())
+                {
+                    form.Show();
+                    TestSupport.Field<FontBox>(form, "ftbType").FontValue = "A";
+                    ColorImageBox color = TestSupport.Field<ColorImageBox>(form, "cibBackColor");
+                    TestSupport.Field<TextBox>(color, "txtRed").Text = "1";
+                    Assert.Contains("背景色", Assert.Single(SaveForm(form)));
+                    color.SelectedColor = i == 0 ? "#101010" : "#202020";
+                    Assert.Contains("保存", Assert.Single(SaveForm(form)));
+                }
+            }
+            AdvanceProperties.ModuleId = "3";
+            DtModuleItemListData list = new P0112Logic().GetModuleData(new DtModuleItemListData());
+            AdvanceProperties.ModuleId = "2";
+            DtModuleCategoryLinkData link = new P0113Logic().GetModuleData(new DtModuleCategoryLinkData());
+            Assert.Equal("A #101010 A #202020", list.FontKind + " " + list.BackColor + " " + link.FontKind + " " + link.BackColor);
+        }
 
-            DtModuleItemListData list = new DtModuleItemListData();
-            list.FontKind = "A";
-            list.ForeColor = "#101010";
-            Save("P0112", dac => new P0112Logic().Update(list, dac));
-            DtModuleItemListData savedList = new P0112Logic().GetModuleData(new DtModuleItemListData());
-            Assert.Equal("A #101010", savedList.FontKind + " " + savedList.ForeColor);
+        [Fact]
+        public void EachModuleOpensTheDialogOfTheTableHoldingItsSettings()
+        {
+            S0104Logic logic = new S0104Logic();
+            string[] kinds = new[] { "1", "2", "3", "5", "6" }.Select(id =>
+            {
+                using (Form form = logic.CreateModuleSettingForm(id, "D"))
+                {
+                    return form.GetType().Name;
+                }
+            }).ToArray();
+            Assert.Equal(new[] { "P0114", "P0113", "P0112", "P0117", "P0120" }, kinds);
+            using (Form form = logic.CreateModuleSettingForm("101", "F"))
+            {
+                Assert.IsType<P0111>(form);
+            }
+            Assert.Null(logic.CreateModuleSettingForm("4", "P"));
+        }
 
-            DtModuleCategoryLinkData link = new DtModuleCategoryLinkData();
-            link.SizeKind = "12";
-            link.IconSetting = "img/icon.gif";
-            Save("P0113", dac => new P0113Logic().Update(link, dac));
-            DtModuleCategoryLinkData savedLink = new P0113Logic().GetModuleData(new DtModuleCategoryLinkData());
-            Assert.Equal("12 img/icon.gif", savedLink.SizeKind + " " + savedLink.IconSetting);
+        [Fact]
+        public void ACopiedModuleBecomesANewModuleOfItsKindWithItsSettingsAndS0104SavesIt()
+        {
+            P0111Logic free = new P0111Logic();
+            DtModuleFreeData news = new DtModuleFreeData();
+            news.ModuleId = free.GetModuleId(1);
+            news.ModuleName = "お知らせ";
+            news.Html = "<p>news</p>";
+            Save("P0111", dac => free.Insert(news, dac));
+
+            // as ObjectListBox's 追加 leaves them: the copy keeps the source's id in Data, its own id cleared
+            SiteDesignModule profile = new SiteDesignModule();
+            profile.Data = "5";
+            SiteDesignModule freeCopy = new SiteDesignModule();
+            freeCopy.Data = "101";
+            SiteDesignModule placed = new SiteDesignModule();
+            placed.Id = "6";
+            placed.Data = "6";
+            Save("S0104", dac =>
+            {
+                foreach (SiteDesignModule module in new[] { profile, freeCopy, placed })
+                {
+                    M0001Logic.CopyModuleData(module, dac);
+                    Assert.True(new S0104Logic().SetModuleInfo(module.Id, 0, "L", dac));
+                }
+            });
+            Assert.Equal("7 102 6", profile.Id + " " + freeCopy.Id + " " + placed.Id);
+            Assert.Equal("プロフィール D L", Scalar("SELECT MODULE_NAME || ' ' || MODULE_TYPE || ' ' || SIDE_KBN FROM DT_MODULE WHERE MODULE_ID = 7"));
+            Assert.Equal("サンプルサイトのプロフィールです。", Scalar("SELECT VIEW_COMMENT FROM DT_MODULE_PROFILE WHERE MODULE_ID = 7"));
+            Assert.Equal("<p>news</p>", Scalar("SELECT HTML FROM DT_MODULE_FREE WHERE MODULE_ID = 102"));
+            Assert.Equal(103, new P0111Logic().GetModuleId(1));
         }
 
         [Fact]
@@ -357,7 +449,13 @@ namespace ais1.Tests
             Save("P0120", dac => new P0120Logic().Update(data, dac));
             DtModuleSlideShowData saved = new P0120Logic().GetModuleData(new DtModuleSlideShowData());
             Assert.Equal("スライド 5", saved.Title + " " + saved.Interval);
-            Assert.Equal("img/a.png img/h.png", Scalar("SELECT IMAGE_PATH1 || ' ' || IMAGE_PATH8 FROM DT_MODULE_SLIDESHOW"));
+            Assert.Equal("img/a.png img/h.png", Scalar("SELECT IMAGE_PATH1 || ' ' || IMAGE_PATH8 FROM DT_MODULE_SLIDESHOW WHERE MODULE_ID = 10"));
+        }
+
+        // The dialog's 設定保存, as its button calls it; the messages it shows.
+        private static string[] SaveForm(Form form)
+        {
+            return TestSupport.Messages(() => TestSupport.Invoke(form, "btnSave_Click"));
         }
 
         // As the screens save: one transaction, the update, then the job schedule, which commits.

@@ -1,9 +1,11 @@
 extern alias ais1;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using ais1::SHARP.Advance.Win.Common;
 using Xunit;
 
@@ -50,6 +52,71 @@ namespace ais1.Tests
             }
             Run("sqlite3", "-bail \"" + Path.Combine(mdb, "ais1.mdb") + "\" \".read '" + Path.Combine(RepoRoot, "mdb/ais1.sql") + "'\"");
             AdvanceProperties.SiteId = SiteId;
+        }
+
+        /// <summary>Calls a form's event handler as the form's event would.</summary>
+        public static void Invoke(Form form, string handler)
+        {
+            for (Type type = form.GetType(); type != null; type = type.BaseType)
+            {
+                MethodInfo method = type.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (method != null)
+                {
+                    method.Invoke(form, new object[] { form, EventArgs.Empty });
+                    return;
+                }
+            }
+            throw new MissingMethodException(form.GetType().Name, handler);
+        }
+
+        /// <summary>A control (field) of a form, by its name.</summary>
+        public static T Field<T>(object form, string name)
+        {
+            for (Type type = form.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null)
+                {
+                    return (T)field.GetValue(form);
+                }
+            }
+            throw new MissingFieldException(form.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// Runs the action and closes the message boxes it shows (Mono's MessageBoxForm), returning their texts;
+        /// with accept, answers each with its first button (OK, Yes) instead.
+        /// </summary>
+        public static string[] Messages(Action action, bool accept = false)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 200;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (text != null)
+                        {
+                            texts.Add((string)text.GetValue(form));
+                            if (accept)
+                            {
+                                form.Controls.OfType<Button>().OrderBy(b => b.Left).First().PerformClick();
+                            }
+                            else
+                            {
+                                form.Close();
+                            }
+                            break;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts.ToArray();
         }
 
         /// <summary>Runs a program and returns what it printed; fails the test on a non-zero exit.</summary>

@@ -90,7 +90,7 @@ namespace SHARP.Advance.Win.UserInterface
         }
 
         /// <summary>
-        /// モジュールストックを保存する（ストックの並び順、区分 S）
+        /// モジュールストックを保存する（ストックの並び順、区分 S。複製したモジュールは新しいモジュールにする）
         /// </summary>
         public void SaveModuleStock(AdvanceDataAcccessUtil dac)
         {
@@ -98,10 +98,8 @@ namespace SHARP.Advance.Win.UserInterface
             foreach (Control item in this.objectListBox2.Controls)
             {
                 SiteDesignModule module = (SiteDesignModule)((LabelParts)item).SourceControl;
-                if (!string.IsNullOrEmpty(module.Id))
-                {
-                    table.Rows.Add(Convert.ToInt32(module.Id), table.Rows.Count + 1, 0, "S");
-                }
+                M0001Logic.CopyModuleData(module, dac);
+                table.Rows.Add(Convert.ToInt32(module.Id), table.Rows.Count + 1, 0, "S");
             }
             M0001Logic.SaveModuleStockData(table, dac);
         }
@@ -253,6 +251,8 @@ namespace SHARP.Advance.Win.UserInterface
                 module.Id = Convert.ToString(row["MODULE_ID"]);
                 module.DispText = AdvanceUtil.ConvString(row["MODULE_NAME"]);
                 module.ModuleType = AdvanceUtil.ConvString(row["MODULE_TYPE"]);
+                // 複製したモジュールは Data に複製元のIDを持つ（保存時に M0001Logic.CopyModuleData が写す）
+                module.Data = module.Id;
                 this.objectListBox2.Add(module);
             }
         }
@@ -480,7 +480,7 @@ namespace SHARP.Advance.Win.UserInterface
         /// </summary>
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.ShowSiteDesign(this.pictureBox54, string.Empty, new S0101());
+            this.ShowSiteDesign(this.pictureBox54, string.Empty, () => new S0101());
         }
 
         /// <summary>
@@ -488,7 +488,7 @@ namespace SHARP.Advance.Win.UserInterface
         /// </summary>
         private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.ShowSiteDesign(this.pictureBox55, "Style_", new S0103());
+            this.ShowSiteDesign(this.pictureBox55, "Style_", () => new S0103());
         }
 
         /// <summary>
@@ -496,7 +496,7 @@ namespace SHARP.Advance.Win.UserInterface
         /// </summary>
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.ShowSiteDesign(this.pictureBox56, "FuncSelect_", new S0104());
+            this.ShowSiteDesign(this.pictureBox56, "FuncSelect_", () => new S0104());
         }
 
         /// <summary>
@@ -521,17 +521,18 @@ namespace SHARP.Advance.Win.UserInterface
         }
 
         /// <summary>
-        /// サイト設計の画面（S0101 レイアウト、S0103 スタイルシート、S0104 機能選択とモジュールストック）を表示する
+        /// サイト設計の画面（S0101 レイアウト、S0103 スタイルシート、S0104 機能選択とモジュールストック）を表示する。
+        /// 画面は表示中の画面を閉じてから作る（S0104 は作るときに編集中の印を付ける）
         /// </summary>
-        private void ShowSiteDesign(PictureBox mark, string prefix, Form subForm)
+        private void ShowSiteDesign(PictureBox mark, string prefix, Func<Form> newSubForm)
         {
             try
             {
                 if (!this.CloseSubForm())
                 {
-                    subForm.Dispose();
                     return;
                 }
+                Form subForm = newSubForm();
                 bool isFunctionSelect = subForm is S0104;
                 this.ChangeMenuMark(mark);
                 this.helpIcon1.HelpFilePath = HelpUrlSet("Site", prefix + "Layout");
@@ -579,6 +580,32 @@ namespace SHARP.Advance.Win.UserInterface
                 }
                 this.SaveModuleStock(dac);
                 new JobSchedule().Schedule("M0001", "02", dac);
+            }
+            catch (Exception exception)
+            {
+                log.Error(exception);
+                this.advanceMessageBox.ShowUnKnownError();
+            }
+        }
+
+        /// <summary>
+        /// モジュールストックに置いたモジュールをダブルクリックで設定できるようにする
+        /// </summary>
+        private void objectListBox2_ControlAdded(object sender, ControlEventArgs e)
+        {
+            e.Control.DoubleClick += new EventHandler(this.ModuleStock_DoubleClick);
+        }
+
+        /// <summary>
+        /// モジュールストックのモジュールの設定画面を開き、閉じたら表示名を読み直す
+        /// </summary>
+        private void ModuleStock_DoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                LabelParts item = (LabelParts)sender;
+                S0104.ShowModuleSetting((SiteDesignModule)item.SourceControl, this);
+                item.Text = item.SourceControl.Text;
             }
             catch (Exception exception)
             {

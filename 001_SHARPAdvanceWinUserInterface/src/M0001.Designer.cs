@@ -377,6 +377,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.InitHelpIcon(this.helpIcon3, 72, 98);
             this.InitStock(this.pictureBox13, this.pictureBox14, this.pictureBox15, this.helpIcon4, this.objectListBox2, this.button1, "モジュールストック", 134);
             this.objectListBox2.Name = "objectListBox2";
+            this.objectListBox2.ControlAdded += new ControlEventHandler(this.objectListBox2_ControlAdded);
             this.button1.Click += new System.EventHandler(this.button1_Click);
             // ページ制作
             this.treeView1.CheckBoxes = true;

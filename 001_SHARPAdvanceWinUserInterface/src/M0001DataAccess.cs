@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Linq;
 using SHARP.Advance.Win.Common;
 
 namespace SHARP.Advance.Win.UserInterface
@@ -497,6 +498,34 @@ namespace SHARP.Advance.Win.UserInterface
             {
                 dac.Update(Command("DELETE FROM " + table + " WHERE SITE_ID = ? AND MODULE_ID = ?", moduleId));
             }
+        }
+
+        /// <summary>
+        /// モジュールを複製する（DT_MODULE と設定の行を新しいモジュールIDで写す）。新しいIDは複製元と同じ番号の範囲で、
+        /// 自由・ピックアップのモジュール（F, P）は P0111 と同じく 101 からの続き番号、ほかのモジュールはその続き番号。
+        /// </summary>
+        /// <returns>新しいモジュールID</returns>
+        public static int CopyDtModule(int srcModuleId, AdvanceDataAcccessUtil dac)
+        {
+            string moduleType = AdvanceUtil.ConvString(dac.GetScalar(Command("SELECT MODULE_TYPE FROM DT_MODULE WHERE SITE_ID = ? AND MODULE_ID = ?", srcModuleId)));
+            bool isFree = moduleType == "F" || moduleType == "P";
+            object maxId = dac.GetScalar(Command("SELECT MAX(MODULE_ID) FROM DT_MODULE WHERE SITE_ID = ? AND MODULE_TYPE "
+                + (isFree ? "IN" : "NOT IN") + " (?, ?)", "F", "P"));
+            int moduleId = AdvanceUtil.ConvInt(maxId, 100) + 1;
+            foreach (string table in MODULE_TABLES)
+            {
+                DataTable rows = dac.Search(Command("SELECT * FROM " + table + " WHERE SITE_ID = ? AND MODULE_ID = ?", srcModuleId)).Tables[0];
+                foreach (DataRow row in rows.Rows)
+                {
+                    OleDbCommand cmd = new OleDbCommand("INSERT INTO " + table + " VALUES (" + string.Join(", ", Enumerable.Repeat("?", rows.Columns.Count)) + ")");
+                    foreach (DataColumn column in rows.Columns)
+                    {
+                        cmd.Parameters.Add(new OleDbParameter(column.ColumnName, column.ColumnName == "MODULE_ID" ? moduleId : row[column]));
+                    }
+                    dac.Update(cmd);
+                }
+            }
+            return moduleId;
         }
 
         /// <summary>

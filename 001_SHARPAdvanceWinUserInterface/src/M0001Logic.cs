@@ -533,6 +533,18 @@ namespace SHARP.Advance.Win.UserInterface
         }
 
         /// <summary>
+        /// 複製したモジュール（ID が空、Data に複製元のモジュールID）を、複製元の行を写した新しいモジュールにする
+        /// </summary>
+        public static void CopyModuleData(UserControls.SiteDesignModule module, AdvanceDataAcccessUtil dac)
+        {
+            if (string.IsNullOrEmpty(module.Id))
+            {
+                module.Id = Convert.ToString(M0001DataAccess.CopyDtModule(Convert.ToInt32(module.Data), dac));
+                module.Data = module.Id;
+            }
+        }
+
+        /// <summary>
         /// 在庫データの保存を行う
         /// </summary>
         /// <param name="moduleStockDataTable"></param>

@@ -60,7 +60,7 @@ namespace SHARP.Advance.Win.UserControls {
 
 		#region DragDrop時の処理
 		/// <summary>
-		/// 子コントロール（その子も）のマウス操作をパーツのドラッグにつなぐ
+		/// 子コントロール（その子も）のマウス操作をパーツのドラッグに、ダブルクリックをパーツのダブルクリックにつなぐ
 		/// </summary>
 		protected override void OnControlAdded(ControlEventArgs e) {
 			base.OnControlAdded(e);
@@ -74,6 +74,7 @@ namespace SHARP.Advance.Win.UserControls {
 			c.MouseDown += delegate(object sender, MouseEventArgs e) { BeginDrag(e); };
 			c.MouseMove += delegate(object sender, MouseEventArgs e) { DoDrag(e); };
 			c.MouseUp += delegate(object sender, MouseEventArgs e) { EndDrag(); };
+			c.DoubleClick += delegate(object sender, EventArgs e) { OnDoubleClick(e); };
 			foreach(Control child in c.Controls) {
 				HookMouse(child);
 			}

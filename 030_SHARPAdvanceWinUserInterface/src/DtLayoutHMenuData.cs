@@ -3,10 +3,10 @@ using SHARP.Advance.Win.Common;
 namespace SHARP.Advance.Win.UserInterface
 {
 	/// <summary>
-	/// クラス名　　：　縦メニュー２DTO[DtLayoutHMenu2Data]		<br />
+	/// クラス名　　：　縦メニュー２DTO[DtLayoutHMenuData]		<br />
 	/// クラス概要　：　縦メニュー２データクラス。			<br />
 	/// </summary>
-	internal class DtLayoutHMenu2Data
+	internal class DtLayoutHMenuData
 	{
 		private int _siteId;
 
@@ -84,7 +84,7 @@ namespace SHARP.Advance.Win.UserInterface
 		/// <summary>
 		/// DtLayoutHMenuのコンストラクタ
 		/// </summary>
-		public DtLayoutHMenu2Data()
+		public DtLayoutHMenuData()
 		{
 			// Every new instance takes the current site. int.Parse throws if
 			// AdvanceProperties.SiteId is not an integer string.

@@ -36,7 +36,7 @@ namespace SHARP.Advance.Win.UserInterface
 		/// </summary>
 		/// <param name="siteId">サイトID</param>
 		/// <returns>横型メニューページ表示設定情報</returns>
-		public DtLayoutHMenu2Data GetLayoutHMenuData(int siteId)
+		public DtLayoutHMenuData GetLayoutHMenuData(int siteId)
 		{
             string cmdText = string.Empty;
             cmdText += "select * from DT_LAYOUT_HMENU2 ";
@@ -47,7 +47,7 @@ namespace SHARP.Advance.Win.UserInterface
 			cmd.Parameters.Clear();
 			cmd.Parameters.Add(new OleDbParameter("SITE_ID", siteId));
 
-			DtLayoutHMenu2Data data = new DtLayoutHMenu2Data();
+			DtLayoutHMenuData data = new DtLayoutHMenuData();
 			DataSet ds = _adau.Search(cmd);
 			if(ds != null)
 			{
@@ -80,7 +80,7 @@ namespace SHARP.Advance.Win.UserInterface
         /// </summary>
         /// <param name="data">横型メニューページ表示設定情報</param>
         /// <param name="dac"></param>
-        public void Update(DtLayoutHMenu2Data data, AdvanceDataAcccessUtil dac)
+        public void Update(DtLayoutHMenuData data, AdvanceDataAcccessUtil dac)
         {
             string cmdText = string.Empty;
 

@@ -76,6 +76,19 @@ namespace SHARP.Advance.Win.UserInterface
         }
 
         /// <summary>
+        /// 同じ画面で別の縦メニューを編集するときのコンストラクタ（縦メニュー１編集 P0106）
+        /// </summary>
+        /// <param name="name">画面ID（ジョブスケジュールのキー）</param>
+        /// <param name="text">画面のタイトル</param>
+        /// <param name="comment">画面下のコメント</param>
+        protected P0107(string name, string text, string comment) : this()
+        {
+            this.Name = name;
+            this.Text = text;
+            this.simpleComment1.Comment = comment;
+        }
+
+        /// <summary>
         /// Form.Loadイベント
         /// </summary>
         /// <param name="sender">イベント発生オブジェクト</param>
@@ -85,7 +98,7 @@ namespace SHARP.Advance.Win.UserInterface
             try
             {
                 // 現在の設定を読み込む
-                DtLayoutHMenu2Data data = this._plogic.GetLayoutHMenuData(int.Parse(AdvanceProperties.SiteId));
+                DtLayoutHMenuData data = this.GetMenuData(int.Parse(AdvanceProperties.SiteId));
                 // "0" means standard settings and any other value means free settings. A null
                 // SetMode throws here, and the catch below shows the unknown-error message.
                 if (data.SetMode.Equals("0"))
@@ -226,7 +239,7 @@ namespace SHARP.Advance.Win.UserInterface
                 AdvanceMessageBox messageBox = new AdvanceMessageBox();
                 bool isSave = true;
 
-                DtLayoutHMenu2Data data = new DtLayoutHMenu2Data();
+                DtLayoutHMenuData data = new DtLayoutHMenuData();
 
 
                 //現在表示しているタブに応じて入力チェック
@@ -298,12 +311,12 @@ namespace SHARP.Advance.Win.UserInterface
                     // transaction begun on it.
                     AdvanceDataAcccessUtil dac = new AdvanceDataAcccessUtil();
                     dac.BeginTrans();
-                    this._plogic.Update(data, dac);
+                    this.UpdateMenuData(data, dac);
 
                     //ジョブスケジュール作成
                     JobSchedule js = new JobSchedule();
-                    // "P0107" is the job key for this screen.
-                    js.Schedule("P0107", dac);
+                    // The screen's name is the job key: "P0107", or "P0106" for vertical menu 1.
+                    js.Schedule(this.Name, dac);
 
                     // The form closes only after both calls return. An exception leaves it open
                     // and goes to the catch below.
@@ -336,6 +349,26 @@ namespace SHARP.Advance.Win.UserInterface
                 AdvanceMessageBox messageBox = new AdvanceMessageBox();
                 messageBox.ShowUnKnownError();
             }
+        }
+
+        /// <summary>
+        /// 縦メニュー２の設定を取得する（縦メニュー１の P0106 は DT_LAYOUT_HMENU1 から取得する）
+        /// </summary>
+        /// <param name="siteId">サイトID</param>
+        /// <returns>縦メニューの設定DTO</returns>
+        protected virtual DtLayoutHMenuData GetMenuData(int siteId)
+        {
+            return this._plogic.GetLayoutHMenuData(siteId);
+        }
+
+        /// <summary>
+        /// 縦メニュー２の設定を更新する（縦メニュー１の P0106 は DT_LAYOUT_HMENU1 を更新する）
+        /// </summary>
+        /// <param name="data">縦メニューの設定DTO</param>
+        /// <param name="dac">データアクセスクラス</param>
+        protected virtual void UpdateMenuData(DtLayoutHMenuData data, AdvanceDataAcccessUtil dac)
+        {
+            this._plogic.Update(data, dac);
         }
 
         /// <summary>

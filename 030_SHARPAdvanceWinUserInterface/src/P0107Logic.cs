@@ -21,7 +21,7 @@ namespace SHARP.Advance.Win.UserInterface
         /// </summary>
         /// <param name="siteId">サイトID</param>
         /// <returns>縦メニュー２の設定DTO</returns>
-        public DtLayoutHMenu2Data GetLayoutHMenuData(int siteId)
+        public DtLayoutHMenuData GetLayoutHMenuData(int siteId)
         {
             return this._da.GetLayoutHMenuData(siteId);
         }
@@ -31,7 +31,7 @@ namespace SHARP.Advance.Win.UserInterface
         /// </summary>
         /// <param name="data">縦メニュー２DTO</param>
         /// <param name="dac">データアクセスクラス</param>
-        public void Update(DtLayoutHMenu2Data data, AdvanceDataAcccessUtil dac)
+        public void Update(DtLayoutHMenuData data, AdvanceDataAcccessUtil dac)
         {
             this._da.Update(data, dac);
         }

@@ -255,16 +255,15 @@ namespace SHARP.Advance.Win.UserInterface
                     this.cibColors[i].SelectedColor = AdvanceUtil.ConvString(row[COLOR_COLUMNS[i]]);
                 }
 
-                // サイトのパターンのエリアを並べ、設定画面のあるエリアのボタンを押せるようにする
+                // サイトのパターンのエリアを並べ、エリアのボタンを押せるようにする
                 foreach (DataRow pattern in S0101Logic.GetLayoutTabData().Rows)
                 {
                     if (AdvanceUtil.ConvString(pattern["LAYOUT_PATTERN_ID"]) == this.layoutPatternId)
                     {
-                        Button[] areas = ArrangeAreas(this.pnlLayout, pattern);
-                        foreach (int i in new int[] { 1, 2, 5 })
+                        foreach (Button area in ArrangeAreas(this.pnlLayout, pattern))
                         {
-                            areas[i].Enabled = true;
-                            areas[i].Click += new EventHandler(this.AreaButton_Click);
+                            area.Enabled = true;
+                            area.Click += new EventHandler(this.AreaButton_Click);
                         }
                     }
                 }
@@ -333,14 +332,25 @@ namespace SHARP.Advance.Win.UserInterface
         }
 
         /// <summary>
-        /// エリアのボタン：横メニュー（P0104）、メインイメージ（P0105）、縦メニュー2（P0107）の編集画面を開きます。
+        /// エリアのボタン：ヘッダー（P0103）、横メニュー（P0104）、メインイメージ（P0105）、縦メニュー1（P0106）、
+        /// メイン記事（P0108）、縦メニュー2（P0107）、フッター（P0109）の編集画面を開きます。
         /// </summary>
         private void AreaButton_Click(object sender, EventArgs e)
         {
             try
             {
-                int area = (int)((Button)sender).Tag;
-                using (Form popUp = area == 1 ? new P0104() : area == 2 ? (Form)new P0105() : new P0107())
+                Form popUp;
+                switch ((int)((Button)sender).Tag)
+                {
+                    case 0: popUp = new P0103(); break;
+                    case 1: popUp = new P0104(); break;
+                    case 2: popUp = new P0105(); break;
+                    case 3: popUp = new P0106(); break;
+                    case 4: popUp = new P0108(); break;
+                    case 5: popUp = new P0107(); break;
+                    default: popUp = new P0109(); break;
+                }
+                using (popUp)
                 {
                     popUp.ShowDialog(this);
                 }

@@ -686,6 +686,9 @@ namespace SHARP.Advance.Win.UserInterface
             {
                 // サイトデザインモジュールを取得
                 siteDesignModule = (SiteDesignModule)e.Control;
+                // ダブルクリックでモジュールの設定画面を開く（同じモジュールが追加し直されても一度だけ）
+                siteDesignModule.DoubleClick -= new EventHandler(this.SiteDesignModule_DoubleClick);
+                siteDesignModule.DoubleClick += new EventHandler(this.SiteDesignModule_DoubleClick);
 
                 // レスポンシブにする
                 siteDesignModule.Anchor = AnchorStyles.Left | AnchorStyles.Right;
@@ -718,6 +721,50 @@ namespace SHARP.Advance.Win.UserInterface
                 AdvanceMessageBox box = new AdvanceMessageBox();
                 box.ShowUnKnownError();
             }
+        }
+
+        /// <summary>
+        /// 左コラム１及び左コラム２のモジュールをダブルクリックしたときのイベント
+        /// </summary>
+        /// <param name="sender">The Object sender</param>
+        /// <param name="e">EventArgs</param>
+        private void SiteDesignModule_DoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                ShowModuleSetting((SiteDesignModule)sender, this);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                AdvanceMessageBox box = new AdvanceMessageBox();
+                box.ShowUnKnownError();
+            }
+        }
+
+        /// <summary>
+        /// モジュールの設定画面を開き（AdvanceProperties.ModuleId にモジュールのIDを入れる）、閉じたら表示名を読み直す。
+        /// 複製して保存していないモジュール（IDなし）と設定の無いモジュールは開かない。モジュールストックからも使う。
+        /// </summary>
+        /// <param name="module">サイトデザインモジュール</param>
+        /// <param name="owner">設定画面の親</param>
+        internal static void ShowModuleSetting(SiteDesignModule module, IWin32Window owner)
+        {
+            if (string.IsNullOrEmpty(module.Id))
+            {
+                return;
+            }
+            AdvanceProperties.ModuleId = module.Id;
+            S0104Logic logic = new S0104Logic();
+            using (Form form = logic.CreateModuleSettingForm(module.Id, module.ModuleType))
+            {
+                if (form == null)
+                {
+                    return;
+                }
+                form.ShowDialog(owner);
+            }
+            module.DispText = logic.GetModuleName(module.Id);
         }
 
         /// <summary>
@@ -996,6 +1043,8 @@ namespace SHARP.Advance.Win.UserInterface
                     info.SetData(dr);
                     SiteDesignModule sdm = new SiteDesignModule();
                     sdm.Id = info.ModuleId;
+                    // 複製したモジュールは Data に複製元のIDを持つ（保存時に M0001Logic.CopyModuleData が写す）
+                    sdm.Data = info.ModuleId;
                     sdm.ModuleType = info.ModuleType;
                     sdm.DispText = info.ModuleName;
 
@@ -1054,6 +1103,7 @@ namespace SHARP.Advance.Win.UserInterface
                     {
                         // The result of SetModuleInfo is not checked. A failed cast or an
                         // exception aborts the whole save through SaveData's catch.
+                        M0001Logic.CopyModuleData((SiteDesignModule)c, dac);
                         bool result = logic.SetModuleInfo(((SiteDesignModule)c).Id, index, "L", dac);
                         index++;
                     }
@@ -1072,6 +1122,7 @@ namespace SHARP.Advance.Win.UserInterface
                     foreach (Control c in L_Menu2.Controls)
                     {
                         // Same as 左コラム１, but written with side "R".
+                        M0001Logic.CopyModuleData((SiteDesignModule)c, dac);
                         bool result = logic.SetModuleInfo(((SiteDesignModule)c).Id, index, "R", dac);
                         index++;
                     }

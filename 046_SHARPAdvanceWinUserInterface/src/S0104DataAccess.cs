@@ -57,6 +57,12 @@ namespace SHARP.Advance.Win.UserInterface
  AND MODULE_ID = ? ";
 
 
+        /// <summary>
+        /// モジュールの設定を持つ表（自由モジュール以外の設定画面 P0112, P0113, P0114, P0117, P0120 の表）
+        /// </summary>
+        private static readonly string[] MODULE_SETTING_TABLES = { "DT_MODULE_ITEM_LIST", "DT_MODULE_CATEGORY_LINK",
+            "DT_MODULE_PAGE_LINK", "DT_MODULE_PROFILE", "DT_MODULE_SLIDESHOW" };
+
 		/// <summary>
 		/// サイトＩＤカラム名
 		///</summary>
@@ -126,6 +132,42 @@ namespace SHARP.Advance.Win.UserInterface
             dataSet = dataAccess.Search(oleDbCommand);
 
             return dataSet;
+        }
+
+        /// <summary>
+        /// モジュールの設定の行を持つ表を取得します。
+        /// </summary>
+        /// <param name="site_id">サイトID</param>
+        /// <param name="module_id">モジュールID</param>
+        /// <returns>表の名前（どの表にも行が無い場合は空文字）</returns>
+        public string SelectModuleSettingTable(int site_id, string module_id)
+        {
+            AdvanceDataAcccessUtil dataAccess = new AdvanceDataAcccessUtil();
+            foreach (string table in MODULE_SETTING_TABLES)
+            {
+                OleDbCommand oleDbCommand = new OleDbCommand("SELECT COUNT(*) FROM " + table + " WHERE SITE_ID = ? AND MODULE_ID = ?");
+                oleDbCommand.Parameters.Add(COLUMN_SITE_ID, TYPE_SITE_ID).Value = site_id;
+                oleDbCommand.Parameters.Add("MODULE_ID", OleDbType.Integer).Value = Convert.ToInt32(module_id);
+                if (Convert.ToInt32(dataAccess.GetScalar(oleDbCommand)) > 0)
+                {
+                    return table;
+                }
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// モジュール名を取得します。
+        /// </summary>
+        /// <param name="site_id">サイトID</param>
+        /// <param name="module_id">モジュールID</param>
+        /// <returns>モジュール名</returns>
+        public string SelectModuleName(int site_id, string module_id)
+        {
+            OleDbCommand oleDbCommand = new OleDbCommand("SELECT MODULE_NAME FROM DT_MODULE WHERE SITE_ID = ? AND MODULE_ID = ?");
+            oleDbCommand.Parameters.Add(COLUMN_SITE_ID, TYPE_SITE_ID).Value = site_id;
+            oleDbCommand.Parameters.Add("MODULE_ID", OleDbType.Integer).Value = Convert.ToInt32(module_id);
+            return AdvanceUtil.ConvString(new AdvanceDataAcccessUtil().GetScalar(oleDbCommand));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Windows.Forms;
 
 using SHARP.Advance.Win.Common;
 using SHARP.Advance.Win.SiteDesignModule;
@@ -82,6 +83,39 @@ namespace SHARP.Advance.Win.UserInterface
 
 			// 更新
 			return accessor.UpdateModuleInfo( Convert.ToInt32(AdvanceProperties.SiteId), module_id, side_disp, side_kbn, dac );
+		}
+
+		/// <summary>
+		/// モジュールの設定画面を作成します。自由モジュール（F）は P0111、ほかはモジュールの設定の行を持つ表の画面です。
+		/// </summary>
+		/// <param name="module_id">モジュールID</param>
+		/// <param name="module_type">モジュール種類</param>
+		/// <returns>設定画面（設定の行が無いモジュールは null）</returns>
+		public Form CreateModuleSettingForm( string module_id, string module_type )
+		{
+			if( module_type == "F" )
+			{
+				return new P0111();
+			}
+			switch( new S0104DataAccess().SelectModuleSettingTable( Convert.ToInt32(AdvanceProperties.SiteId), module_id ) )
+			{
+				case "DT_MODULE_ITEM_LIST": return new P0112();
+				case "DT_MODULE_CATEGORY_LINK": return new P0113();
+				case "DT_MODULE_PAGE_LINK": return new P0114();
+				case "DT_MODULE_PROFILE": return new P0117();
+				case "DT_MODULE_SLIDESHOW": return new P0120();
+				default: return null;
+			}
+		}
+
+		/// <summary>
+		/// モジュール名の取得
+		/// </summary>
+		/// <param name="module_id">モジュールID</param>
+		/// <returns>モジュール名</returns>
+		public string GetModuleName( string module_id )
+		{
+			return new S0104DataAccess().SelectModuleName( Convert.ToInt32(AdvanceProperties.SiteId), module_id );
 		}
 	}
 
