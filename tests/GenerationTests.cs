@@ -112,13 +112,109 @@ namespace ais1.Tests
 
             string top = File.ReadAllText(Path.Combine(site, "local", "index.html"));
             Assert.Contains("<h1>サンプルサイト</h1>", top);
-            Assert.Contains("<a href=\"page3.html\">ページ</a>", top);
+            Assert.Contains("<a href=\"index.html\">トップページ</a>", top);
             Assert.Contains("Copyright サンプルサイト", top);
             Assert.Contains("<h2>ページ</h2>", File.ReadAllText(Path.Combine(site, "local", "page3.html")));
             Assert.False(File.Exists(Path.Combine(site, "local", "page2.html")));
             Assert.Contains("color: #0000FF", File.ReadAllText(Path.Combine(site, "local", "style.css")));
             Assert.Equal("0|200", Scalar("SELECT SUM(JOB_ID <= 100 AND EXEC_FLG = 1) || '|' || SUM(JOB_ID > 100 AND EXEC_FLG = 1) FROM DT_UNITING_JOB_SCHEDULE"));
             Assert.Empty(messages);
+        }
+
+        [Fact]
+        public void PartsAndFreeModulesPutOnlyTheirBodysContentInThePage()
+        {
+            Sql("INSERT INTO DT_PARTS VALUES (1, 1, 3, '部品', 0, 1, '<html><head><title>t</title></head><body><p>記事</p></body></html>'); "
+                + "INSERT INTO DT_MODULE VALUES (1, 7, 'フリー', 'F', 1, 0, 'L'); "
+                + "INSERT INTO DT_MODULE_FREE VALUES (1, 7, '<html><head></head><body class=x><p>自由</p></body></html>')");
+
+            Assert.Equal(DialogResult.OK, Generate("P"));
+            string page = File.ReadAllText(Path.Combine(site, "local", "page3.html"));
+            Assert.Equal(3, Regex.Matches(page, "<html|<head|<body").Count);
+            Assert.Contains("<div class=\"parts\"><p>記事</p></div>", page);
+            Assert.Contains("<div class=\"module\"><p>自由</p></div>", page);
+        }
+
+        [Fact]
+        public void TheStyleSheetNamesTheFontOfTheSitesFontCode()
+        {
+            Sql("UPDATE DT_LAYOUT SET BASIC_FONT_KIND = 'H'");
+
+            Assert.Equal(DialogResult.OK, Generate("P"));
+            Assert.Contains("font-family: Helvetica;", File.ReadAllText(Path.Combine(site, "local", "style.css")));
+        }
+
+        [Fact]
+        public void ThePagesLeaveOutTheAreasTheLayoutPatternHidesAndPlaceTheMenuByItsPosition()
+        {
+            // pattern 13: no main image, no vertical menu 1; pattern 4: no vertical menu 2, the menu below the main image
+            Sql("UPDATE DT_LAYOUT SET LAYOUT_PATTERN_ID = 13; UPDATE DT_LAYOUT_MAIN SET IMAGE_SETTING = 'img/main.png'");
+            Assert.Equal(DialogResult.OK, Generate("P"));
+            string page = File.ReadAllText(Path.Combine(site, "local", "index.html"));
+            Assert.DoesNotContain("mainimage", page);
+            Assert.Equal(new[] { "header", "menu", "side2", "main", "footer" }, Regex.Matches(page, "<div id=\"(\\w+)\"").Cast<Match>().Select(m => m.Groups[1].Value));
+
+            Sql("UPDATE DT_LAYOUT SET LAYOUT_PATTERN_ID = 4; UPDATE DT_UNITING_JOB_SCHEDULE SET EXEC_FLG = 1");
+            Assert.Equal(DialogResult.OK, Generate("P"));
+            page = File.ReadAllText(Path.Combine(site, "local", "index.html"));
+            Assert.Equal(new[] { "header", "mainimage", "menu", "side1", "main", "footer" }, Regex.Matches(page, "<div id=\"(\\w+)\"").Cast<Match>().Select(m => m.Groups[1].Value));
+        }
+
+        [Fact]
+        public void ThePagesShowWhatTheLayoutAreaDialogsSave()
+        {
+            Sql("UPDATE DT_LAYOUT_HEADER SET TEXT_POSITION = 'C', HEADER_HEIGHT = 90, IMAGE_SETTING = 'img/h.png', LINK_AHEAD = 'http://127.0.0.1/', WINDOW_OPR = 1; "
+                + "UPDATE DT_LAYOUT_WMENU SET BKCOLOR = '#112233', PAGE_LINK_AHEAD1 = 3, PAGE_LINK_AHEAD2 = 0; "
+                + "UPDATE DT_LAYOUT_HMENU1 SET DISP_POSITION = 'R', MODULE_INTERVAL = 7, MENU_WIDTH = 150, MENU_WIDTH_UNIT = 'X', BKCOLOR = '#445566'; "
+                + "UPDATE DT_LAYOUT_HMENU2 SET SET_MODE = '1', FREE_SET_CONTENT = '<html><body><p>右</p></body></html>'; "
+                + "UPDATE DT_LAYOUT_PARTS SET DISP_POSITION = 'C', MODULE_INTERVAL = 5, PARTS_WIDTH = 80, PARTS_WIDTH_UNIT = 'P'; "
+                + "UPDATE DT_LAYOUT_FOOTER SET FONT_KIND = 'TR', SIZE_KIND = '+1', DISP_POSITION = 'R', CHAR_COLOR = '#FF0000', BKCOLOR = '#00FF00'; "
+                + "INSERT INTO DT_MODULE VALUES (1, 7, 'フリー', 'F', 1, 0, 'L'); INSERT INTO DT_MODULE_FREE VALUES (1, 7, '<p>左</p>'); "
+                + "INSERT INTO DT_PARTS VALUES (1, 1, 3, '部品', 0, 1, '<p>記事</p>')");
+
+            Assert.Equal(DialogResult.OK, Generate("P"));
+            string page = File.ReadAllText(Path.Combine(site, "local", "page3.html"));
+            foreach (string shown in new[] {
+                "<div id=\"header\" style=\"text-align: center; height: 90px;\"><a href=\"http://127.0.0.1/\" target=\"_blank\"><h1>サンプルサイト</h1><img src=\"img/h.png\" alt=\"\"></a>",
+                "<div id=\"menu\" style=\"background-color: #112233;\">\n<ul>\n<li><a href=\"page3.html\">ページ</a></li>\n<li><a href=\"index.html\">トップページ</a></li>\n</ul>",
+                "<div id=\"side1\" style=\"float: left; text-align: right; width: 150px; background-color: #445566;\">\n<div class=\"module\" style=\"margin-bottom: 7px;\"><p>左</p>",
+                "<div id=\"side2\" style=\"float: right;\">\n<p>右</p>",
+                "<div id=\"main\" style=\"overflow: hidden; text-align: center;\">",
+                "<div class=\"parts\" style=\"width: 80%; margin-bottom: 5px;\"><p>記事</p>",
+                "<div id=\"footer\" style=\"font-family: Times New Roman; font-size: large; color: #FF0000; background-color: #00FF00; text-align: right; clear: both;\">Copyright サンプルサイト" })
+            {
+                Assert.Contains(shown, page);
+            }
+        }
+
+        [Fact]
+        public void TheSideMenusShowEachPlacedModuleFromItsSettings()
+        {
+            Sql("INSERT INTO DT_MODULE VALUES (1, 1, 'フリー', 'F', 0, 0, 'R'), (1, 2, 'ページ', 'D', 0, 0, 'L'), (1, 3, 'カテゴリ', 'D', 0, 1, 'L'), "
+                + "(1, 4, '商品', 'D', 0, 2, 'L'), (1, 5, 'プロフィール', 'D', 0, 3, 'L'), (1, 6, 'スライド', 'D', 0, 4, 'L'), (1, 8, '在庫', 'D', 1, 0, 'S'); "
+                + "INSERT INTO DT_MODULE_FREE VALUES (1, 1, '<b>自由</b>'), (1, 8, '<b>在庫</b>'); "
+                + "INSERT INTO DT_MODULE_PAGE_LINK VALUES (1, 2, '0', 'A', '12', '#000001', '#000002', 'img/c.png', 'img/1.png', 'img/2.png'); "
+                + "INSERT INTO DT_MODULE_CATEGORY_LINK VALUES (1, 3, 'C', '-1', '#000003', NULL, 'img/cat.png'); "
+                + "INSERT INTO DT_MODULE_ITEM_LIST VALUES (1, 4, NULL, NULL, NULL, '#000004', 'img/i.png'); "
+                + "INSERT INTO DT_MODULE_PROFILE VALUES (1, 5, NULL, NULL, '#000005', NULL, 'img/me.png', 3, 'こんにちは'); "
+                + "INSERT INTO DT_MODULE_SLIDESHOW VALUES (1, 6, '旅', 3, 'img/s1.png', 'img/s2.png', NULL, NULL, NULL, NULL, NULL, NULL); "
+                + "UPDATE DT_ITEM_CATEGORY SET CMD_CATEGORY_NAME = '服' WHERE CMD_CATEGORY_ID = 2; "
+                + "INSERT INTO DT_ITEM (SITE_ID, CMD_BASIC_ID, NAME_ARTICLES, OPENING_TO_PUBLIC) VALUES (1, '00000001', 'シャツ', 1), (1, '00000002', '非公開', 0)");
+
+            Assert.Equal(DialogResult.OK, Generate("P"));
+            Assert.Equal("<div id=\"side2\" style=\"float: right;\">\n<div class=\"module\"><b>自由</b></div>\n</div>\n", File.ReadAllText(Path.Combine(site, "local", "inc", "side2.inc")));
+            string side = File.ReadAllText(Path.Combine(site, "local", "inc", "side1.inc"));
+            Assert.DoesNotContain("在庫", side);
+            foreach (string shown in new[] {
+                "ページ\n<ul style=\"font-family: Arial; font-size: 12pt; color: #000001; background-color: #000002;\">\n"
+                    + "<li><img src=\"img/1.png\" alt=\"\"><a href=\"index.html\">トップページ</a></li>\n<li><img src=\"img/c.png\" alt=\"\">カテゴリ</li>\n</ul>",
+                "カテゴリ\n<ul style=\"font-family: Courier; font-size: small; color: #000003;\">\n<li><img src=\"img/cat.png\" alt=\"\">服</li>\n</ul>",
+                "商品\n<ul style=\"background-color: #000004;\">\n<li><img src=\"img/i.png\" alt=\"\">シャツ</li>\n</ul>",
+                "<div style=\"color: #000005;\"><img src=\"img/me.png\" alt=\"\"><p>こんにちは</p><a href=\"page3.html\">ページ</a></div>",
+                "<div class=\"slideshow\">旅<img src=\"img/s1.png\" alt=\"\"><img src=\"img/s2.png\" alt=\"\"></div>" })
+            {
+                Assert.Contains(shown, side);
+            }
         }
 
         [Fact]

@@ -7,6 +7,7 @@
 # cgi-bin/data/<table>.csv, from which the resolution step (B0201) restores a downloaded site.
 use strict;
 use warnings;
+use utf8;
 use File::Basename qw(dirname);
 use File::Path qw(make_path);
 
@@ -51,6 +52,50 @@ sub html {
     $s =~ s/>/&gt;/g;
     $s =~ s/"/&quot;/g;
     return $s;
+}
+
+# the content of the body of an HTML document as the editors store it (parts, free modules, free
+# areas); text without a body as it is
+sub body {
+    my ($s) = @_;
+    $s =~ s{</body\s*>.*}{}is if $s =~ s{^.*?<body\b[^>]*>}{}is;
+    return $s;
+}
+
+# ' style="..."' from CSS property and value pairs, leaving out the empty values
+sub style {
+    my $css = join(' ', map { "$_[$_]: $_[$_ + 1];" } grep { $_ % 2 == 0 && $_[$_ + 1] ne '' } 0 .. $#_);
+    return $css eq '' ? '' : ' style="' . html($css) . '"';
+}
+
+# the names of the font codes (FontBox.FontKind), the sizes of the size codes (FontSizeBox), the
+# alignments of the position codes (AlignBox) and the units of the width units (WidthBox)
+my %FONT = (A => 'Arial', AB => 'Arial Black', C => 'Courier', CN => 'Courier New', H => 'Helvetica',
+    PG => 'MS Pゴシック', PM => 'MS P明朝', MG => 'MSゴシック', MM => 'MS明朝', O => 'Osaka', T => 'Times',
+    TR => 'Times New Roman', M => 'Mono', SS => 'sans-serif', S => 'serif', SM => '細明朝', HM => '平成明朝');
+my %SIZE = ('-2' => 'x-small', '-1' => 'small', '0' => 'medium', '+1' => 'large', '+2' => 'x-large');
+my %ALIGN = (L => 'left', C => 'center', R => 'right');
+my %UNIT = (P => '%', X => 'px');
+sub font { return $FONT{$_[0]} // ''; }
+sub align { return $ALIGN{$_[0]} // ''; }
+sub width { return $_[0] ne '' && $UNIT{$_[1]} ? "$_[0]$UNIT{$_[1]}" : ''; }
+
+# the style of a text's font, size, colour and background colour codes, and of the further pairs
+sub text_style {
+    my ($font, $size, $color, $bkcolor, @css) = @_;
+    return style('font-family' => font($font), 'font-size' => $SIZE{$size} // ($size ne '' ? "${size}pt" : ''),
+        color => $color, 'background-color' => $bkcolor, @css);
+}
+
+# an image (a path under the site's folder), or nothing for an empty path
+sub image {
+    return $_[0] eq '' ? '' : '<img src="' . html($_[0]) . '" alt="">';
+}
+
+# the text as a link to the address (in a new window when asked), or the text alone for no address
+sub link_to {
+    my ($href, $new_window, $text) = @_;
+    return $href eq '' ? $text : '<a href="' . html($href) . '"' . ($new_window ? ' target="_blank"' : '') . ">$text</a>";
 }
 
 # the page file of a page: the top page is index.html
