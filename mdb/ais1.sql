@@ -767,7 +767,8 @@ INSERT INTO DT_COLOR_SET VALUES
 
 -- the step rows the version-up steps insert or update (AppUpdate_1_10_00, 1_20_01, 1_50_00), then the steps
 -- of the other jobs (the step scripts are the stand-ins under app/make/uniting/perl: 4 style sheet, 22 header,
--- 25 menu, 30 side menu, 33 footer, 34 products, 35 tax and delivery, 36 users, 39 site settings, 44 pages)
+-- 25 menu, 30 side menus, 33 footer, 34 products, 35 tax and delivery, 36 users, 39 site settings, 44 pages; the
+-- side menus' modules list the pages and the products, so the page and product jobs 2 and 49 run step 30 too)
 INSERT INTO DT_UNITING_JOB_SCHEDULE_PATTERN VALUES
     (10, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
     (27, 22, 22, 'make\uniting\perl\', 'step22.pl', 22),
@@ -784,6 +785,7 @@ INSERT INTO DT_UNITING_JOB_SCHEDULE_PATTERN VALUES
     (53, 39, 39, 'make\uniting\perl\', 'step39.pl', 39),
     (1, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
     (2, 25, 25, 'make\uniting\perl\', 'step25.pl', 25),
+    (2, 30, 30, 'make\uniting\perl\', 'step30.pl', 30),
     (2, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
     (3, 39, 39, 'make\uniting\perl\', 'step39.pl', 39),
     (22, 22, 22, 'make\uniting\perl\', 'step22.pl', 22),
@@ -796,6 +798,7 @@ INSERT INTO DT_UNITING_JOB_SCHEDULE_PATTERN VALUES
     (35, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
     (44, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
     (48, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
+    (49, 30, 30, 'make\uniting\perl\', 'step30.pl', 30),
     (49, 34, 34, 'make\uniting\perl\', 'step34.pl', 34),
     (50, 35, 35, 'make\uniting\perl\', 'step35.pl', 35),
     (51, 44, 44, 'make\uniting\perl\', 'step44.pl', 44),
