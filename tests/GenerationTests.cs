@@ -183,6 +183,26 @@ namespace ais1.Tests
         }
 
         [Fact]
+        public void LeavingTheBlogScreenWithAnEditedTitleAsksToSaveAndSavesOrDropsTheTitleAsAnswered()
+        {
+            Sql("UPDATE DT_MODULE_BLOG SET BLOG_FLG = 1, TITLE = 'ブログ'");
+            foreach (DialogResult answer in new[] { DialogResult.No, DialogResult.Yes })
+            {
+                S0401 form = new S0401();
+                form.Show();
+                form.Controls["txbBlogTitle"].Text = "日記";
+                // M0001.CloseSubForm closes the screen; cancelling the prompt keeps it open with the edit
+                Guarded(() => { form.Close(); return 0; });
+                Assert.True(form.Visible && AdvanceProperties.IsEditedSubForm);
+                Guarded(() => { form.Close(); return 0; }, answer);
+                Assert.True(form.IsDisposed);
+                Assert.False(AdvanceProperties.IsEditedSubForm);
+                Assert.Equal(answer == DialogResult.Yes ? "日記" : "ブログ", Scalar("SELECT TITLE FROM DT_MODULE_BLOG"));
+            }
+            Assert.Equal(4, messages.Count(m => m == "編集中のデータがあります。保存しますか？"));
+        }
+
+        [Fact]
         public void EachUnionModeRunsOnlyTheJobsScheduledInItsOwnRange()
         {
             Sql("UPDATE DT_UNITING_JOB_SCHEDULE SET EXEC_FLG = 0");
@@ -311,8 +331,8 @@ namespace ais1.Tests
             return form;
         }
 
-        /// <summary>Runs the action with a timer that closes (and records) any message box it opens.</summary>
-        private T Guarded<T>(Func<T> action)
+        /// <summary>Runs the action with a timer that closes (and records) any message box it opens, or gives it the answer.</summary>
+        private T Guarded<T>(Func<T> action, DialogResult answer = DialogResult.None)
         {
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
             {
@@ -323,7 +343,14 @@ namespace ais1.Tests
                     {
                         messages.Add(box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
                             .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)).First(s => s != box.Text));
-                        box.Close();
+                        if (answer == DialogResult.None)
+                        {
+                            box.Close();
+                        }
+                        else
+                        {
+                            box.DialogResult = answer;
+                        }
                     }
                 };
                 timer.Start();

@@ -621,6 +621,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.Controls.Add(this.lblBlogExplanation);
             this.Controls.Add(this.label1);
             this.Name = "S0401";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.S0401_FormClosing);
             this.Load += new System.EventHandler(this.S0401_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
