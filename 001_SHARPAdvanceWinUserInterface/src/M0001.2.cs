@@ -198,6 +198,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.linkLabel22.Enabled = enabled;
             this.linkLabel23.Enabled = enabled;
             this.linkLabel24.Enabled = enabled;
+            this.linkLabel26.Enabled = enabled;
             this.linkLabel5.Enabled = enabled;
             this.linkLabel7.Enabled = enabled;
         }

@@ -451,6 +451,14 @@ namespace SHARP.Advance.Win.UserInterface
         }
 
         /// <summary>
+        /// ユーザー認証設定の確認リンク処理
+        /// </summary>
+        private void linkLabel26_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            this.ShowConfigForm(new PictureBox(), new S0606());
+        }
+
+        /// <summary>
         /// 各種設定の画面を表示する
         /// </summary>
         private void ShowConfigForm(PictureBox mark, Form subForm)

@@ -109,6 +109,7 @@ namespace SHARP.Advance.Win.UserInterface
         private LinkLabel linkLabel23;
         private LinkLabel linkLabel24;
         private LinkLabel linkLabel25;
+        private LinkLabel linkLabel26;
         private HelpIcon helpIcon1;
         private HelpIcon helpIcon2;
         private HelpIcon helpIcon3;
@@ -252,6 +253,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.linkLabel23 = new LinkLabel();
             this.linkLabel24 = new LinkLabel();
             this.linkLabel25 = new LinkLabel();
+            this.linkLabel26 = new LinkLabel();
             this.helpIcon1 = new HelpIcon();
             this.helpIcon2 = new HelpIcon();
             this.helpIcon3 = new HelpIcon();
@@ -437,11 +439,11 @@ namespace SHARP.Advance.Win.UserInterface
             this.InitHelpIcon(this.helpIcon11, 72, 48);
             // 各種設定
             this.treeView2.HideSelection = false;
-            this.treeView2.Location = new Point(6, 180);
+            this.treeView2.Location = new Point(6, 202);
             this.treeView2.Size = new Size(230, 180);
             this.treeView2.Name = "treeView2";
             tabPageConfig.Controls.AddRange(new Control[] { this.linkLabel15, this.linkLabel14, this.pictureBox67, this.pictureBox68, this.pictureBox69,
-                this.treeView2, this.linkLabel13, this.linkLabel22, this.linkLabel23, this.linkLabel24,
+                this.treeView2, this.linkLabel13, this.linkLabel22, this.linkLabel23, this.linkLabel24, this.linkLabel26,
                 this.helpIcon12, this.helpIcon13, this.helpIcon14, this.helpIcon15, this.helpIcon16 });
             this.InitLink(this.linkLabel15, this.pictureBox67, "サイト基本情報", 0, this.linkLabel15_LinkClicked);
             this.InitLink(this.linkLabel14, this.pictureBox68, "ページ情報", 1, this.linkLabel14_LinkClicked);
@@ -449,11 +451,12 @@ namespace SHARP.Advance.Win.UserInterface
             this.InitLink(this.linkLabel22, new PictureBox(), "サーバ情報", 3, this.linkLabel22_LinkClicked);
             this.InitLink(this.linkLabel23, new PictureBox(), "サイトの復元", 4, this.linkLabel23_LinkClicked);
             this.InitLink(this.linkLabel24, new PictureBox(), "パスワード設定", 5, this.linkLabel24_LinkClicked);
-            this.InitHelpIcon(this.helpIcon12, 8, 146);
-            this.InitHelpIcon(this.helpIcon13, 40, 146);
-            this.InitHelpIcon(this.helpIcon14, 72, 146);
-            this.InitHelpIcon(this.helpIcon15, 104, 146);
-            this.InitHelpIcon(this.helpIcon16, 136, 146);
+            this.InitLink(this.linkLabel26, new PictureBox(), "ユーザー認証設定の確認", 6, this.linkLabel26_LinkClicked);
+            this.InitHelpIcon(this.helpIcon12, 8, 168);
+            this.InitHelpIcon(this.helpIcon13, 40, 168);
+            this.InitHelpIcon(this.helpIcon14, 72, 168);
+            this.InitHelpIcon(this.helpIcon15, 104, 168);
+            this.InitHelpIcon(this.helpIcon16, 136, 168);
             // 機能案内
             tabPageGuide.Controls.Add(NewLabel("上のボタンで作業を選びます。\n\n"
                 + "サイト設計・ページ制作・カート・\n素材データ・各種設定：作業の画面\n"
