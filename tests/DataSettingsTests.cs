@@ -1,9 +1,11 @@
 extern alias ais1;
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ais1::Infragistics.Win.UltraWinDataSource;
 using ais1::System.Data.OleDb;
@@ -21,6 +23,7 @@ namespace ais1.Tests
     {
         private readonly string siteRoot;
         private readonly string sampleFolder;
+        private int warnings;
 
         public DataSettingsTests()
         {
@@ -328,6 +331,66 @@ namespace ais1.Tests
             Assert.False(logic.IsValidNewPassword("abc", "abd"));
             Assert.False(logic.IsValidNewPassword(string.Empty, string.Empty));
             Assert.False(logic.IsValidNewPassword("a\tb", "a\tb"));
+        }
+
+        [Fact]
+        public void ASiteAskingOnEverySelectionOpensOnlyWithItsPasswordAndOneWithoutTheLimitOpensWithoutIt()
+        {
+            // the ready site keeps its start mode (no mode selection at the start)
+            AdvanceProperties.SiteSelectMode = "0";
+            new P0703Logic().SetAdminPassword("Secret1");
+            Assert.True(OpenSite());
+
+            new AdvanceDataAcccessUtil().Update(new OleDbCommand("UPDATE DT_PASSWORD SET LIMITING_OPERATION = 'S'"));
+            Assert.False(OpenSite("secret1"));
+            Assert.Equal(string.Empty, AdvanceProperties.SiteId);
+            Assert.Equal(1, warnings);
+            Assert.True(OpenSite("Secret1"));
+            Assert.Equal(TestSupport.SiteId, AdvanceProperties.SiteId);
+            Assert.Equal(1, warnings);
+        }
+
+        /// <summary>
+        /// P0001 opens the ready site as its OK button does, P0703 being given the passwords in turn and cancelled
+        /// after the last; the message boxes shown are closed and counted in warnings.
+        /// </summary>
+        private bool OpenSite(params string[] passwords)
+        {
+            Queue<string> left = new Queue<string>(passwords);
+            bool typing = false;
+            using (P0001 p0001 = new P0001())
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 200;
+                timer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    P0703 p0703 = Application.OpenForms.OfType<P0703>().FirstOrDefault();
+                    if (box != null)
+                    {
+                        warnings++;
+                        box.Close();
+                    }
+                    else if (p0703 != null && !typing)
+                    {
+                        if (left.Count == 0)
+                        {
+                            p0703.Close();
+                            return;
+                        }
+                        // clicked after this tick, so that the timer (not run again within its own tick) closes the warning
+                        typing = true;
+                        p0703.Controls.OfType<TextBox>().First().Text = left.Dequeue();
+                        p0703.BeginInvoke((MethodInvoker)delegate
+                        {
+                            p0703.AcceptButton.PerformClick();
+                            typing = false;
+                        });
+                    }
+                };
+                timer.Start();
+                return (bool)typeof(P0001).GetMethod("OpenSite", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p0001, new object[] { TestSupport.SiteId });
+            }
         }
 
         [Fact]

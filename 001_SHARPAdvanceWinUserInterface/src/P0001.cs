@@ -11,6 +11,7 @@ namespace SHARP.Advance.Win.UserInterface
     /// サイト選択ポップアップです。選んだサイトを開き（AdvanceProperties.SiteId とレイアウトパターン PatternId）、編集モードを決めます。
     /// 起動時（SiteSelectMode "0"）は、モード選択を「次回から表示しない」にしたサイトは保存したモードで開き、
     /// それ以外はモード選択（P0002）を表示します。
+    /// 制限時の動作が「サイト選択時に毎回確認」のサイトは、開くたびにパスワードを確認します。
     /// </summary>
     public class P0001 : BasePopUpForm
     {
@@ -104,12 +105,18 @@ namespace SHARP.Advance.Win.UserInterface
         /// <summary>
         /// サイトを開いて編集モードを決める
         /// </summary>
-        /// <returns>開いた場合：true（モード選択をキャンセルした場合：false）</returns>
+        /// <returns>開いた場合：true（パスワード入力かモード選択をキャンセルした場合：false）</returns>
         protected virtual bool OpenSite(string siteId)
         {
             AdvanceProperties.SiteId = siteId;
             AdvanceProperties.EditMode = string.Empty;
             AdvanceProperties.PatternId = M0001Logic.GetLayoutPattern();
+            if (!this.ConfirmPassword(siteId))
+            {
+                AdvanceProperties.SiteId = string.Empty;
+                AdvanceProperties.PatternId = string.Empty;
+                return false;
+            }
             ModeSelectInfoData mode = new DtModeSelectDataAccess().GetModeSelectInfo(Convert.ToInt32(siteId));
             if (AdvanceProperties.SiteSelectMode == "0" && mode.NextDispFlg)
             {
@@ -126,6 +133,23 @@ namespace SHARP.Advance.Win.UserInterface
             AdvanceProperties.SiteId = string.Empty;
             AdvanceProperties.PatternId = string.Empty;
             return false;
+        }
+
+        /// <summary>
+        /// 制限時の動作が「サイト選択時に毎回確認」（DT_PASSWORD.LIMITING_OPERATION "S"）のサイトは、パスワード入力（P0703）で確認する
+        /// </summary>
+        /// <returns>確認が不要、またはパスワードが確認された場合：true（キャンセルした場合：false）</returns>
+        private bool ConfirmPassword(string siteId)
+        {
+            if (new DtModeSelectDataAccess().GetLimitingOperation(Convert.ToInt32(siteId)) != "S")
+            {
+                return true;
+            }
+            AdvanceProperties.IsPasswordSettingMode = false;
+            using (P0703 p0703 = new P0703())
+            {
+                return p0703.ShowDialog(this) == DialogResult.OK;
+            }
         }
     }
 }
