@@ -220,14 +220,14 @@ namespace SHARP.Advance.Win.UserInterface
             this.textBox1.Multiline = true;
             this.textBox1.Name = "textBox1";
             this.textBox1.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-            this.textBox1.Size = new System.Drawing.Size(748, 664);
+            this.textBox1.Size = new System.Drawing.Size(748, 556);
             this.textBox1.TabIndex = 0;
             this.textBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
             // 
             // button2
             // 
             this.button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button2.Location = new System.Drawing.Point(680, 710);
+            this.button2.Location = new System.Drawing.Point(680, 602);
             this.button2.Name = "button2";
             this.button2.Size = new System.Drawing.Size(80, 27);
             this.button2.TabIndex = 1;
@@ -253,7 +253,7 @@ namespace SHARP.Advance.Win.UserInterface
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(772, 742);
+            this.ClientSize = new System.Drawing.Size(772, 634);
             this.Controls.Add(this.simpleComment1);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.textBox1);
