@@ -189,7 +189,7 @@ namespace ais1.Tests
             object result = null;
 
             Exec("UPDATE DT_VERSION SET MINOR_VERSION = 99 WHERE ORDER_ID = 0");
-            string[] shown = Messages(() => result = versionUp.Invoke(null, null));
+            string[] shown = TestSupport.Messages(() => result = versionUp.Invoke(null, null));
             Assert.StartsWith("データベースのバージョンがアイスワンのバージョンより新しい", Assert.Single(shown));
             Assert.True((bool)result);
             Assert.True((bool)isDBVersionBig.GetValue(null));
@@ -197,7 +197,7 @@ namespace ais1.Tests
 
             // 1.50.00 fails when the site has no folder
             Exec("UPDATE DT_VERSION SET MINOR_VERSION = 40, RELEASE_VERSION = 1; UPDATE DT_SERVER SET FOLDER_NAME = 'no_such_site'");
-            shown = Messages(() => result = versionUp.Invoke(null, null));
+            shown = TestSupport.Messages(() => result = versionUp.Invoke(null, null));
             Assert.Equal("データベースのバージョンアップに失敗しました。", Assert.Single(shown));
             Assert.False((bool)result);
             Assert.False((bool)isDBVersionBig.GetValue(null));
@@ -215,7 +215,7 @@ namespace ais1.Tests
             try
             {
                 MethodInfo main = typeof(M0001).Assembly.GetType("SHARP.Advance.Win.UserInterface.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-                Assert.EndsWith("対応しているPerlのバージョンは、5.8.8.820です。", Assert.Single(Messages(() => main.Invoke(null, null))));
+                Assert.EndsWith("対応しているPerlのバージョンは、5.8.8.820です。", Assert.Single(TestSupport.Messages(() => main.Invoke(null, null))));
             }
             finally
             {
@@ -247,7 +247,7 @@ namespace ais1.Tests
                 try
                 {
                     MethodInfo main = program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-                    Assert.Equal("既に起動しています。", Assert.Single(Messages(() => main.Invoke(null, null))));
+                    Assert.Equal("既に起動しています。", Assert.Single(TestSupport.Messages(() => main.Invoke(null, null))));
                 }
                 finally
                 {
@@ -296,34 +296,6 @@ namespace ais1.Tests
                 list.Add(row["PAGE_ID"] + ":" + row["TREE_ADDR"]);
             }
             return list.ToArray();
-        }
-
-        /// <summary>
-        /// Runs the action and closes the message boxes it shows (Mono's MessageBoxForm), returning their texts.
-        /// </summary>
-        private static string[] Messages(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
-            {
-                timer.Interval = 200;
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms)
-                    {
-                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (text != null)
-                        {
-                            texts.Add((string)text.GetValue(form));
-                            form.Close();
-                            break;
-                        }
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts.ToArray();
         }
 
         private static void Exec(string sql)

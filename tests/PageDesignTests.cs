@@ -98,10 +98,10 @@ namespace ais1.Tests
             AdvanceProperties.PartsDoc = "<p><img src=\"img/photo.jpg\"></p>";
             using (P0202 form = new P0202())
             {
-                Invoke(form, "P0202_Load");
+                TestSupport.Invoke(form, "P0202_Load");
                 AxBrilevexWeCtl editor = (AxBrilevexWeCtl)typeof(P0202).GetField("as6PartsDoc", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 Assert.Contains(AdvanceProperties.SitePath + "local/img/photo.jpg", editor.Value);
-                Invoke(form, "btnSave_Click");
+                TestSupport.Invoke(form, "btnSave_Click");
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
             Assert.Equal("写真", AdvanceProperties.PartsName);
@@ -291,10 +291,6 @@ namespace ais1.Tests
             return list;
         }
 
-        private static void Invoke(Form form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
 
         private static void Save(string dispId, Action<AdvanceDataAcccessUtil> update)
         {

@@ -425,6 +425,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.button3.Enabled = false;
             this.button3.Location = new Point(6, 306);
             this.button3.Size = new Size(100, 24);
+            this.button3.AutoSize = true;
             this.button3.Text = "参照解除";
             this.button3.Click += new System.EventHandler(this.button3_Click);
             this.label7.Location = new Point(6, 336);
@@ -576,6 +577,7 @@ namespace SHARP.Advance.Win.UserInterface
             list.AddControlWidthFit = true;
             delete.Location = new Point(6, top + 226);
             delete.Size = new Size(80, 24);
+            delete.AutoSize = true;
             delete.Text = "削除";
         }
 

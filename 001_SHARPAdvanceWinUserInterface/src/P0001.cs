@@ -51,6 +51,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.btnCancel.Text = "キャンセル";
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.ClientSize = new Size(340, 247);
             this.Controls.AddRange(new Control[] { this.label1, this.listBox1, this.btnOK, this.btnCancel });
             this.Name = "P0001";

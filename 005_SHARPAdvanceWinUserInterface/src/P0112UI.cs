@@ -106,6 +106,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.btnCancel.Text = "キャンセル";
             // P0112
             this.CancelButton = this.btnCancel;
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.ClientSize = new Size(407, 293);
             this.Controls.AddRange(new Control[] { this.ftbType, this.fsbSize, this.cibForeColor, this.cibBackColor, this.fpbIcon,
                 this.pcbPreview, this.simpleComment1, this.btnSave, this.btnCancel });

@@ -86,6 +86,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.btnCancel.Text = "キャンセル";
             // P0108
             this.CancelButton = this.btnCancel;
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.ClientSize = new Size(407, 199);
             this.Controls.AddRange(new Control[] { this.albDispAlign, this.uneModule, this.wdbParts, this.simpleComment1,
                 this.btnSave, this.btnCancel });

@@ -150,6 +150,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             // P0109
             this.CancelButton = this.btnCancel;
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.ClientSize = new Size(627, 501);
             this.Controls.AddRange(new Control[] { this.simpleComment1, this.utcConfig, this.btnCancel, this.btnSave });
             this.Name = "P0109";

@@ -46,6 +46,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.Controls.AddRange(new Control[] { this.lsbPattern, this.pnlPreview, this.btnArea, this.btnConfig, this.btnCancel });
             this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(466, 315);
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.Name = "P0101";
             this.Text = "レイアウト選択";
             this.Load += new EventHandler(this.P0101_Load);

@@ -142,6 +142,7 @@ namespace SHARP.Advance.Win.UserInterface
 
             this.AutoScroll = true;
             this.ClientSize = new Size(776, 634);
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.Name = "S0101";
             this.Text = "サイト構造設定";
             this.Load += new EventHandler(this.S0101_Load);

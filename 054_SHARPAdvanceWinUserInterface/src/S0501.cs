@@ -123,6 +123,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.panel1.Controls.Add(this.listView2);
             this.panel1.Dock = DockStyle.Bottom;
             this.panel1.Size = new Size(776, 312);
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.ClientSize = new Size(776, 634);
             this.Controls.AddRange(new Control[] { this.label1, this.button1, this.button2, this.button3, this.tabControl1, this.listView1, this.panel1 });
             this.Name = "S0501";

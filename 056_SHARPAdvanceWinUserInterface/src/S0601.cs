@@ -87,6 +87,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.txtTitle.TextChanged += new EventHandler(this.EditForm);
             this.txtOutlineSite.TextChanged += new EventHandler(this.EditForm);
             this.txtHeaderAddition.TextChanged += new EventHandler(this.EditForm);
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.ClientSize = new Size(776, 634);
             this.Controls.AddRange(new Control[] { this.lblHeaderAddition, this.txtHeaderAddition, this.btnSetting });
             this.Name = "S0601";

@@ -62,6 +62,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.dgvUserInfo.DataSource = this.udsUserInfo;
             this.dgvPageInfo.Location = new Point(15, 320);
             this.dgvPageInfo.DataSource = this.udsPageInfo;
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.ClientSize = new Size(776, 634);
             this.Controls.AddRange(new Control[] { this.lblTopPageTitle, this.topPage, this.dgvUserInfo, this.dgvPageInfo });
             this.Name = "S0606";

@@ -82,6 +82,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.btnSetting.Size = new Size(80, 27);
             this.btnSetting.Text = "設定保存";
             this.btnSetting.Click += new EventHandler(this.btnSetting_Click);
+            this.AutoScaleDimensions = new SizeF(7F, 13F);
             this.ClientSize = new Size(776, 634);
             this.Controls.AddRange(new Control[] { this.ckbSSLUse, this.lblMaxCapaSite, this.numMaxCapaSite, this.btnSetting });
             this.Name = "S0603";

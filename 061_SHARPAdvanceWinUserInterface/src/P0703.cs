@@ -80,6 +80,7 @@ namespace SHARP.Advance.Win.UserInterface
             this.btnCancel.Text = "キャンセル";
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             this.ClientSize = new System.Drawing.Size(362, 142);
             this.Controls.AddRange(new Control[] { this.lblPassword, this.txtPassword, this.lblNewPassword, this.txtNewPassword,
                 this.lblConfirmPassword, this.txtConfirmPassword, this.btnOK, this.btnCancel });
@@ -104,7 +105,9 @@ namespace SHARP.Advance.Win.UserInterface
             {
                 this.lblNewPassword.Visible = this.txtNewPassword.Visible = false;
                 this.lblConfirmPassword.Visible = this.txtConfirmPassword.Visible = false;
-                this.ClientSize = new System.Drawing.Size(362, 82);
+                // 隠した 2 行の分だけ縮める（ボタンは下に合わせて上がる）
+                this.ClientSize = new System.Drawing.Size(this.ClientSize.Width,
+                    this.ClientSize.Height - (this.txtConfirmPassword.Bottom - this.txtPassword.Bottom));
             }
         }
 
