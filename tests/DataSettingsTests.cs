@@ -348,6 +348,11 @@ namespace ais1.Tests
             Assert.True(OpenSite("Secret1"));
             Assert.Equal(TestSupport.SiteId, AdvanceProperties.SiteId);
             Assert.Equal(1, warnings);
+
+            // 環境設定 (P0008) selects a site the same way, and opens it in admin mode
+            Assert.False(OpenSite<P0008>());
+            Assert.Equal(string.Empty, AdvanceProperties.SiteId);
+            Assert.True(OpenSite<P0008>("Secret1"));
         }
 
         /// <summary>
@@ -356,9 +361,14 @@ namespace ais1.Tests
         /// </summary>
         private bool OpenSite(params string[] passwords)
         {
+            return OpenSite<P0001>(passwords);
+        }
+
+        private bool OpenSite<T>(params string[] passwords) where T : P0001, new()
+        {
             Queue<string> left = new Queue<string>(passwords);
             bool typing = false;
-            using (P0001 p0001 = new P0001())
+            using (P0001 p0001 = new T())
             using (Timer timer = new Timer())
             {
                 timer.Interval = 200;
@@ -389,7 +399,7 @@ namespace ais1.Tests
                     }
                 };
                 timer.Start();
-                return (bool)typeof(P0001).GetMethod("OpenSite", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p0001, new object[] { TestSupport.SiteId });
+                return (bool)typeof(T).GetMethod("OpenSite", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p0001, new object[] { TestSupport.SiteId });
             }
         }
 

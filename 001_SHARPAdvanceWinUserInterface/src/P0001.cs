@@ -140,7 +140,7 @@ namespace SHARP.Advance.Win.UserInterface
         /// 制限時の動作が「サイト選択時に毎回確認」（DT_PASSWORD.LIMITING_OPERATION "S"）のサイトは、パスワード入力（P0703）で確認する
         /// </summary>
         /// <returns>確認が不要、またはパスワードが確認された場合：true（キャンセルした場合：false）</returns>
-        private bool ConfirmPassword(string siteId)
+        protected bool ConfirmPassword(string siteId)
         {
             if (new DtModeSelectDataAccess().GetLimitingOperation(Convert.ToInt32(siteId)) != "S")
             {

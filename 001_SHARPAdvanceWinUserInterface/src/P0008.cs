@@ -15,9 +15,18 @@ namespace SHARP.Advance.Win.UserInterface
             this.label1.Text = "環境を設定するサイトを選択してください。";
         }
 
+        /// <summary>
+        /// サイトを選ぶ（制限時の動作が「サイト選択時に毎回確認」のサイトはパスワードを確認する）
+        /// </summary>
+        /// <returns>選んだ場合：true（パスワード入力をキャンセルした場合：false）</returns>
         protected override bool OpenSite(string siteId)
         {
             AdvanceProperties.SiteId = siteId;
+            if (!this.ConfirmPassword(siteId))
+            {
+                AdvanceProperties.SiteId = string.Empty;
+                return false;
+            }
             return true;
         }
     }
