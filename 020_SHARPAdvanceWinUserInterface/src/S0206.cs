@@ -279,7 +279,7 @@ namespace SHARP.Advance.Win.UserInterface
             if (maxLength > 0)
             {
                 textBox.MaxLength = maxLength;
-                textBox.Size = new Size(textBox.Multiline ? 400 : 196, textBox.Multiline ? 60 : 21);
+                textBox.Size = new Size(textBox.Multiline ? 400 : 196, textBox.Multiline ? 48 : 21);
                 textBox.TextChanged += new EventHandler(this.EditForm);
             }
             ColorImageBox colorBox = control as ColorImageBox;
@@ -290,7 +290,7 @@ namespace SHARP.Advance.Win.UserInterface
             }
             this.ultraTabPageControl2.Controls.Add(label);
             this.ultraTabPageControl2.Controls.Add(control);
-            return y + control.Height + 12;
+            return y + control.Height + 8;
         }
 
         private void S0206_Load(object sender, EventArgs e)

@@ -127,6 +127,8 @@ namespace Infragistics.Win.UltraWinTabControl
             this.Tabs = new UltraTabsCollection(this);
             this.tabControl.Selecting += this.TabControl_Selecting;
             this.tabControl.SelectedIndexChanged += this.TabControl_SelectedIndexChanged;
+            this.tabControl.SizeChanged += this.FitTabControl;
+            this.ClientSizeChanged += this.FitTabControl;
             this.Controls.Add(this.tabControl);
         }
 
@@ -178,12 +180,15 @@ namespace Infragistics.Win.UltraWinTabControl
         }
 
         /// <summary>
-        /// TabControl を全面に広げる（Dock だと SuspendLayout 中の大きさ変更が Mono で反映されない）
+        /// TabControl を全面に広げる（Dock だと SuspendLayout 中の大きさ変更が Mono で反映されない）．
+        /// フォームの拡大縮小は TabControl も子として拡大するので，そのときも大きさを戻す
         /// </summary>
-        protected override void OnClientSizeChanged(System.EventArgs e)
+        private void FitTabControl(object sender, System.EventArgs e)
         {
-            base.OnClientSizeChanged(e);
-            this.tabControl.Size = this.ClientSize;
+            if (this.tabControl.Size != this.ClientSize)
+            {
+                this.tabControl.Size = this.ClientSize;
+            }
         }
 
         /// <summary>
