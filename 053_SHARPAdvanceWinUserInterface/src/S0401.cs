@@ -307,9 +307,9 @@ namespace SHARP.Advance.Win.UserInterface
         {
             try
             {
-                // Passing a URL to Process.Start opens it in the default browser. If that fails,
-                // the error is shown and false is returned instead of throwing.
-                System.Diagnostics.Process.Start(this.blogSetting.BlogUri);
+                // The URL is handed to xdg-open, which opens it in the default browser (Mono opens no
+                // URL itself). If that fails, the error is shown and false is returned instead of throwing.
+                System.Diagnostics.Process.Start("xdg-open", this.blogSetting.BlogUri);
                 return true;
             }
             catch (Exception ex)

@@ -116,7 +116,7 @@ namespace SHARP.Advance.Win.UserInterface
         private IContainer components = null;
 
         /// <summary>ドキュメントフォルダ</summary>
-        private string docDir = new DirectoryInfo(AdvanceProperties.AppPath).Parent.FullName + "\\site\\" + AdvanceProperties.SiteFolderName + "\\local\\doc";
+        private string docDir = Path.Combine(new DirectoryInfo(AdvanceProperties.AppPath).Parent.FullName, "site", AdvanceProperties.SiteFolderName, "local", "doc");
 
         /// <summary>参照ドキュメントフォルダ</summary>
         private string referenceDir = string.Empty;
@@ -617,8 +617,8 @@ namespace SHARP.Advance.Win.UserInterface
                 //ダブルクリックした場合、選択アイテムが存在するかどうかのチェックを追加
                 if (listView.SelectedItems.Count > 0)
                 {
-                    //ダブルクリックしたアイテムが存在する場合、関連づけされているアプリを開く
-                    System.Diagnostics.Process.Start(listView.SelectedItems[0].Name);
+                    //ダブルクリックしたアイテムが存在する場合、関連づけされているアプリを開く（xdg-open に渡す）
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + listView.SelectedItems[0].Name + "\"");
                 }
             }
             catch (Win32Exception ex)
