@@ -104,8 +104,9 @@ namespace SHARP.Advance.Win.UserInterface
                 if (data.SetMode.Equals("0"))
                 {
                     this.albDispAlign.AlignValue = data.DispPosition;
-                    this.uneModule.Value = data.ModuleInterval;
-                    this.wdbMenu.WidthValue = data.MenuWidth;
+                    // An unset interval or width (loaded as -1) shows as an empty field.
+                    this.uneModule.Value = data.ModuleInterval < 0 ? (object)DBNull.Value : data.ModuleInterval;
+                    this.wdbMenu.WidthValue = data.MenuWidth < 0 ? (object)DBNull.Value : data.MenuWidth;
                     this.wdbMenu.WidthUnit = data.MenuWidthUnit;
                     this.cibBackColor.SelectedColor = data.BkColor;
                     //標準設定を開いておく。
