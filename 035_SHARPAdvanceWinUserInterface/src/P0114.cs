@@ -38,10 +38,11 @@ namespace SHARP.Advance.Win.UserInterface
             InitializeComponent();
             // 画面上ここに配置しないとデザイナで作成したときのみ変な所に出てしまうため
             // コンストラクタで位置を戻す。
-            this.ckbDispSecond.Location = new Point(17, 258);
+            this.ckbDispSecond.Location = new Point(this.gpbSecond.Left + 13, this.gpbSecond.Top + 20);
             // The checkbox belongs to the form, not to gpbSecond, so disabling the group never
-            // disables the checkbox that turns it back on. It sits at (17, 258), over the group's
-            // top edge at (4, 238), and must stay in front of the group to be drawn and clicked.
+            // disables the checkbox that turns it back on. It sits 13 right of and 20 below the
+            // group's corner (the group is placed, and scaled to the font, by the designer code),
+            // over the group, and must stay in front of the group to be drawn and clicked.
             this.ckbDispSecond.BringToFront();
 
             // ロジッククラスインスタンス化
