@@ -179,6 +179,12 @@ namespace ais1.Tests
                 {
                     form.Show();
                     UltraNumericEditor interval = TestSupport.Field<UltraNumericEditor>(form, "uneModule");
+                    if (i == 0)
+                    {
+                        // The sample site's vertical menu 1 has no interval or width yet: both show empty.
+                        Assert.Equal(DBNull.Value, interval.Value);
+                        Assert.Equal(DBNull.Value, TestSupport.Field<WidthBox>(form, "wdbMenu").WidthValue);
+                    }
                     interval.Value = DBNull.Value;
                     Assert.Contains("モジュールの間隔", Assert.Single(SaveForm(form)));
                     interval.Value = 5 + i;
