@@ -572,6 +572,14 @@ namespace SHARP.Advance.Win.UserInterface
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                log.Error(e.Error);
+                this.closeBar.Hide();
+                this.advanceMessageBox.ShowUnKnownError();
+                return;
+            }
+
             // Result must be an int; only 1 closes the window after the backup, and
             // isLoopBackMainClosed is set first so the close goes ahead.
             switch ((int)e.Result)
