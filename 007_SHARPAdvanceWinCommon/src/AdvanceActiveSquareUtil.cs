@@ -274,7 +274,7 @@ namespace SHARP.Advance.Win.Common {
             string ImageFileNameExp = @"\.(jpg|jpeg|gif|png)";
             // Takes either a quoted URL or an unquoted one ending at a quote, '>' or whitespace,
             // and allows the drive letter to be followed by ':' or '|'.
-            string hrefExp = @"\shref=((""file:///.{1}(:|\|)/[^(""|>)]*"")|(file:///.{1}(:|\|)/[^(""|>|\s)]*(""|>|\s)))";
+            string hrefExp = @"\shref=((""file:///.{1}(:|\|)/[^""|>]*"")|(file:///.{1}(:|\|)/[^""|>\s]*(""|>|\s)))";
             System.Text.RegularExpressions.Regex convertRegex = new System.Text.RegularExpressions.Regex(hrefExp, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Compiled);
             System.Text.RegularExpressions.Match regexMatch = convertRegex.Match(localData);
             string convertPath = string.Empty;
