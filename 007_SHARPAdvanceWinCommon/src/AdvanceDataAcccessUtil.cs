@@ -323,8 +323,18 @@ namespace SHARP.Advance.Win.Common
             {
                 // Commit failures are rolled back and the flag cleared, so the instance falls back
                 // to per-call connections.
-                _tran.Rollback();
                 this._transactionProcessing = false;
+                try
+                {
+                    if (_tran != null)
+                    {
+                        _tran.Rollback();
+                    }
+                }
+                catch (Exception)
+                {
+                    // The original error is reported below.
+                }
                 // Only the text of the original error is kept; its type is lost in the
                 // AdvanceException.
                 throw new AdvanceException(ex.ToString());
