@@ -38,14 +38,14 @@ namespace SHARP.Advance.Win.Common
             _msgTable = new Hashtable();
             // Lines are split on '\n' only, so a "\r" from CRLF line endings remains at the end of
             // each message text.
-            string[] lines = _body.Split(_lineSeparators);
+            string[] lines = _body.Split(_lineSeparators, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < lines.Length; i++)
             {
                 // Splits on the first tab only: the key is items[0], and the icon, button and text
                 // stay together in items[1].
                 string[] items = lines[i].Split(_itemSeparators, 2);
-                // A line with no tab (for example a trailing empty line) gives one item, so
-                // items[1] throws; a duplicate key makes Add throw.
+                // Empty lines are dropped by the split above; a non-empty line with no tab gives
+                // one item, so items[1] throws; a duplicate key makes Add throw.
                 _msgTable.Add(items[0], items[1]);
             }
         }
