@@ -64,6 +64,11 @@ namespace SHARP.Advance.Win.Common
         internal Encoding ReadEncoding { get; set; }
 
         /// <summary>
+        /// レスポンス文字デコーダ
+        /// </summary>
+        internal Decoder ReadDecoder { get; set; }
+
+        /// <summary>
         /// 受け取りバッファ
         /// </summary>
         internal byte[] ReadBuffer { get; set; }
@@ -129,9 +134,10 @@ namespace SHARP.Advance.Win.Common
             // Defaults for every request: response bytes are decoded with code page 932 regardless
             // of the response headers, read in 1024-byte chunks.
             RequestData = new StringBuilder();
-            // Each 1024-byte chunk is decoded on its own, so a two-byte character split across a
-            // chunk boundary is decoded as two broken halves.
+            // The decoder keeps its state between 1024-byte chunks, so a two-byte character split
+            // across a chunk boundary is decoded whole.
             ReadEncoding = Encoding.GetEncoding(932);
+            ReadDecoder = ReadEncoding.GetDecoder();
             ReadBuffer = new byte[1024];
             IsRequestComplete = false;
             IsRequestResult = false;
@@ -457,6 +463,9 @@ namespace SHARP.Advance.Win.Common
                 // A failure to get the response signals at once so the caller gets the error
                 // without waiting for the timer.
                 state.AutoReset.Set();
+            } catch (Exception ex) {
+                state.ErrorMessage = ex.Message;
+                state.AutoReset.Set();
             }
         }
 
@@ -474,8 +483,9 @@ namespace SHARP.Advance.Win.Common
                 // and the next read is chained from this same callback.
                 if (read > 0) {
                     // 取得済
-                    state.RequestData.Append(state.ReadEncoding.GetString(
-                                            state.ReadBuffer, 0, read));
+                    char[] chars = new char[state.ReadDecoder.GetCharCount(state.ReadBuffer, 0, read)];
+                    int charCount = state.ReadDecoder.GetChars(state.ReadBuffer, 0, read, chars, 0);
+                    state.RequestData.Append(chars, 0, charCount);
 
                     // もっと読み取りを行おうとすれば、繰り返しデータを取得
                     IAsyncResult readResut  = state.ResponseStream.BeginRead(state.ReadBuffer,
@@ -499,10 +509,12 @@ namespace SHARP.Advance.Win.Common
                     state.StatusCode = ((HttpWebResponse)wex.Response).StatusCode;
                     state.StatusDescription = ((HttpWebResponse)wex.Response).StatusDescription;
                 }
+                state.AutoReset.Set();
             } catch (Exception ex) {
-                // Read errors are recorded but AutoReset is not signalled here, so the result
-                // reaches the caller only once the timer runs out and triggers an abort.
+                // Read errors are recorded and AutoReset is signalled so the result reaches
+                // the caller without waiting for the timer.
                 state.ErrorMessage = ex.Message;
+                state.AutoReset.Set();
             }
         }
 
@@ -525,6 +537,7 @@ namespace SHARP.Advance.Win.Common
                     if (reqState.Handle != null) {
                         reqState.Handle.Unregister(null);
                     }
+                    this.TimeoutCallback(reqState, false);
                 }
                 // 受信中であればタイムアウトを延長する
                 else if(this.WaitInterval > 
@@ -538,14 +551,14 @@ namespace SHARP.Advance.Win.Common
                     // abort request
                     this.DebugWriteLine("request time out. web requset abort.");
                     reqState.IsRequestTimeOut = true;
-                    // The abort makes the pending Begin/End call throw, and the catch block then
-                    // calls Set(). That is how the result still reaches the caller, with
-                    // IsRequestTimeOut set.
+                    // The abort makes the pending Begin/End call throw; the result is then
+                    // returned to the caller directly below, with IsRequestTimeOut set.
                     request.Abort();
                     // 状態保持オブジェクトの制御を切る
                     if (reqState.Handle != null) {
                         reqState.Handle.Unregister(null);
                     }
+                    this.TimeoutCallback(reqState, false);
                 }
             }
             else {

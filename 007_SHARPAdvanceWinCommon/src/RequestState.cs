@@ -23,6 +23,10 @@ namespace SHARP.Advance.Win.Common
         /// </summary>
         private Encoding readEncoding = Encoding.UTF8;
         /// <summary>
+        /// 受診したデコーダ（読み込みの区切りをまたぐ文字を続けて復号する）
+        /// </summary>
+        private Decoder readDecoder = Encoding.UTF8.GetDecoder();
+        /// <summary>
         /// リクエスト
         /// </summary>
         private WebRequest request = null;
@@ -74,10 +78,22 @@ namespace SHARP.Advance.Win.Common
             set
             {
                 readEncoding = value;
+                readDecoder = value.GetDecoder();
             }
             get
             {
                 return readEncoding;
+            }
+        }
+
+        /// <summary>
+        /// 受診したデコーダプロパティ
+        /// </summary>
+        public Decoder ReadDecoder
+        {
+            get
+            {
+                return readDecoder;
             }
         }
 
