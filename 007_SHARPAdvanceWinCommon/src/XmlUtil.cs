@@ -15,10 +15,11 @@ namespace SHARP.Advance.Win.Common {
         /// <returns>XmlDocumentオブジェクト</returns>
         public static XmlDocument GetXmlDocument(string docPath) {
             XmlDocument doc = new XmlDocument();
-            XmlTextReader reader = new XmlTextReader(docPath);
-            // With no resolver, external DTDs and entities are not fetched while the file loads.
-            reader.XmlResolver = null;
-            doc.Load(reader);
+            using (XmlTextReader reader = new XmlTextReader(docPath)) {
+                // With no resolver, external DTDs and entities are not fetched while the file loads.
+                reader.XmlResolver = null;
+                doc.Load(reader);
+            }
             return doc;
         }
 
