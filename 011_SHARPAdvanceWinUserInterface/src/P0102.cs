@@ -368,7 +368,7 @@ namespace SHARP.Advance.Win.UserInterface
                 try
                 {
                     // If the lookup throws, PatternId keeps its previous value, the error is shown
-                    // with this form as owner, and the confirmation and OK close below still run.
+                    // with this form as owner, and the dialog stays open without the confirmation.
                     AdvanceProperties.PatternId = _plogic.GetPatternId(lpd).ToString();
                 }
                 catch (Exception ex)
@@ -378,6 +378,7 @@ namespace SHARP.Advance.Win.UserInterface
                     _log.Fatal(ex.ToString());
                     AdvanceMessageBox advanceMessageBox = new AdvanceMessageBox();
                     advanceMessageBox.ShowUnKnownError(this);
+                    return;
                 }
 
                 //メッセージ
