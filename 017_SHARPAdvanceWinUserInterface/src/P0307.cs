@@ -163,6 +163,8 @@ namespace SHARP.Advance.Win.UserInterface
             }
             catch (Exception ex)
             {
+                this.DialogResult = DialogResult.None;
+                Data = null;
                 //エラーログ出力
                 log.Error(ex);
                 AdvanceMessageBox messageBox = new AdvanceMessageBox();
