@@ -220,6 +220,9 @@ namespace SHARP.Advance.Win.UserInterface
         /// <param name="resultMessag">終了メッセージ</param>
         private void SetResultMessage(string resultMessag)
         {
+            // The job has reported, so the dialog may close from here on (Mono raises FormClosing
+            // as soon as DialogResult is set).
+            RunFlg = false;
             bool isCorrection = false;
             try
             {
@@ -346,6 +349,7 @@ namespace SHARP.Advance.Win.UserInterface
             // P0901, closes this form instead of starting another job.
             if (RunFlg == false)
             {
+                bool started = false;
                 try
                 {
                     RunFlg = true;
@@ -371,10 +375,11 @@ namespace SHARP.Advance.Win.UserInterface
                         {
                             unionTaskScheduler.SiteInfoSetting();
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-                            // Only preview mode shows E005 and closes the form. Other modes return
-                            // without reading the task list or starting the job.
+                            log.Error(ex);
+                            // Only preview mode shows E005 and closes the form. Other modes end the
+                            // dialog with Abort without reading the task list or starting the job.
                             if (AdvanceProperties.SiteCreateMode.Equals("U") &&
                                 AdvanceProperties.SiteUnionMode.Equals("P"))
                             {
@@ -384,10 +389,15 @@ namespace SHARP.Advance.Win.UserInterface
                                 msgBox.Show(MESSAGE_ID_E005);
                                 this.Close();
                             }
+                            else
+                            {
+                                this.DialogResult = DialogResult.Abort;
+                            }
                             return;
                         }
                         unionTaskScheduler.ReadTaskList();
                         unionTaskScheduler.Start();
+                        started = true;
                     }
                     else if (AdvanceProperties.SiteCreateMode.Equals("R"))
                     {
@@ -413,13 +423,18 @@ namespace SHARP.Advance.Win.UserInterface
 
                         resolutionTaskScheduler.ReadTaskList();
                         resolutionTaskScheduler.Start();
+                        started = true;
                     }
                 }
                 finally
                 {
                     // This runs on every exit from the setup, including the early return and
-                    // thrown exceptions, so RunFlg never stays set because setup failed.
-                    RunFlg = false;
+                    // thrown exceptions, so RunFlg never stays set because setup failed. Once the
+                    // job has started, SetResultMessage clears RunFlg when the job reports.
+                    if (!started)
+                    {
+                        RunFlg = false;
+                    }
                 }
             }
             else
