@@ -795,7 +795,10 @@ namespace SHARP.Advance.Win.UserInterface
 						}
 						// Children are collected before their parent is added, so dir lists the
 						// deepest folders first. That order lets folders be removed bottom-up.
-						GetServerDirectoryFileDesc(fullpath, dir, file);
+						if (!GetServerDirectoryFileDesc(fullpath, dir, file))
+						{
+							return false;
+						}
 
 						P0902Data temp = new P0902Data();
 						temp.Name = entry.Name;
@@ -958,9 +961,12 @@ namespace SHARP.Advance.Win.UserInterface
 						temp.LastUpdate = ConvertDateString(entry.TimeStamp);
 						dir.Add(temp);
 						// Unlike the Desc variant, the directory entry is added before its
-						// children. The recursion itself calls GetServerDirectoryFileDesc, so only
-						// the top level follows the Asc order.
-						GetServerDirectoryFileDesc(fullpath, dir, file);
+						// children. The recursion calls GetServerDirectoryFileAsc, so every level
+						// follows the Asc order.
+						if (!GetServerDirectoryFileAsc(fullpath, dir, file))
+						{
+							return false;
+						}
 					}
 				}
 				#endregion
