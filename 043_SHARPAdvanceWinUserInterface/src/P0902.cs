@@ -2615,6 +2615,7 @@ namespace SHARP.Advance.Win.UserInterface
             if (unusedFileList == null)
             {
                 unusedFileList = new P0902List();
+                this.fileList = unusedFileList;
             }
             // Cleared first, so results from an earlier run do not pile up.
             unusedFileList.Clear();
