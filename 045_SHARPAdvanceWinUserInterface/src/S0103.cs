@@ -121,6 +121,7 @@ namespace SHARP.Advance.Win.UserInterface
             catch (Exception ex)
             {
                 log.Error(ex);
+                e.Cancel = true;
                 box = new AdvanceMessageBox();
                 // データベースアクセス時に未知のエラーが発生しました。
                 // システム管理者に連絡してください。
