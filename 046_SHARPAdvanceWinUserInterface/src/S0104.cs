@@ -802,13 +802,14 @@ namespace SHARP.Advance.Win.UserInterface
         public override bool SaveData()
         {
             Cursor cur = Cursor.Current;
+            AdvanceDataAcccessUtil dac = null;
 
             try
             {
                 Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 S0104Logic logic = new S0104Logic();
 
-                AdvanceDataAcccessUtil dac = new AdvanceDataAcccessUtil();
+                dac = new AdvanceDataAcccessUtil();
                 // The same dac is passed to every step below, so they all run within the
                 // transaction opened here.
                 dac.BeginTrans();
@@ -833,6 +834,17 @@ namespace SHARP.Advance.Win.UserInterface
             catch (Exception ex)
             {
                 log.Error(ex);
+                if (dac != null)
+                {
+                    try
+                    {
+                        dac.Rollback();
+                    }
+                    catch (Exception rbEx)
+                    {
+                        log.Error(rbEx);
+                    }
+                }
                 AdvanceMessageBox box = new AdvanceMessageBox();
                 box.ShowUnKnownError();
                 // After a failure IsEditedSubForm stays set, so closing the form will still ask
