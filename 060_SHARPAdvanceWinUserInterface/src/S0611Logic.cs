@@ -395,12 +395,15 @@ namespace SHARP.Advance.Win.UserInterface
             catch (Exception ex)
             {
                 // リストアに失敗したら
-                if (System.IO.Directory.Exists(this._currentFolderName))
+                if (System.IO.Directory.Exists(this._copyFolderName))
                 {
                     try
                     {
                         // リストアしかけて存在しているフォルダを削除し
-                        this.DeleteFolder(this._currentFolderName);
+                        if (System.IO.Directory.Exists(this._currentFolderName))
+                        {
+                            this.DeleteFolder(this._currentFolderName);
+                        }
                         
                         // もとの場所にリネームする。
                         this.RenameFolder(this._copyFolderName, this._currentFolderName);
