@@ -136,7 +136,7 @@ namespace SHARP.Advance.Win.UserControls
 
         public bool InputCheck()
         {
-            if (ultraNumericEditor1.Value == DBNull.Value && (comboBox1.SelectedIndex == 0 && comboBox1.SelectedIndex == -1))
+            if (ultraNumericEditor1.Value == DBNull.Value && (comboBox1.SelectedIndex != 0 && comboBox1.SelectedIndex != -1))
             {
                 return false;
             }
