@@ -101,6 +101,7 @@ namespace SHARP.Advance.Win.UserInterface
             catch (Exception ex)
             {
                 log.Error(ex);
+                e.Cancel = true;
 
                 AdvanceMessageBox amb = new AdvanceMessageBox();
                 amb.ShowUnKnownError();

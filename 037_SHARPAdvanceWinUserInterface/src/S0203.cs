@@ -222,6 +222,7 @@ namespace SHARP.Advance.Win.UserInterface
             catch (Exception ex)
             {
                 this.log.Error(ex);
+                e.Cancel = true;
                 AdvanceMessageBox amb = new AdvanceMessageBox();
                 amb.ShowUnKnownError();
             }

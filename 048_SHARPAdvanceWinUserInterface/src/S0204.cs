@@ -153,9 +153,10 @@ namespace SHARP.Advance.Win.UserInterface
             {
                 //ログ出力
                 log.Error(ex);
+                e.Cancel = true;
 
-                // If SaveData throws while closing, this message is shown and the close is not
-                // cancelled.
+                // If SaveData throws while closing, this message is shown and the close is
+                // cancelled, so the edits stay.
                 AdvanceMessageBox aml = new AdvanceMessageBox();
                 aml.ShowUnKnownError();
             }
