@@ -187,15 +187,42 @@ namespace ais1.Tests
             {
                 server.Close();
             }
+
+            // a server that sends its headers and then stalls: the splash still gets a result, a timeout
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    using (TcpClient client = silent.AcceptTcpClient())
+                    {
+                        byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 9\r\n\r\n");
+                        client.GetStream().Write(head, 0, head.Length);
+                        Thread.Sleep(10000);
+                    }
+                }
+                catch
+                {
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                Assert.True(Fetch("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/ver.dat", 2000).IsRequestTimeOut);
+            }
+            finally
+            {
+                silent.Stop();
+            }
         }
 
         /// <summary>Sends the request as Splash does and waits for its callback.</summary>
-        private static ResultRequestState Fetch(string url)
+        private static ResultRequestState Fetch(string url, int waitInterval = 10000)
         {
             ResultRequestState result = null;
             using (ManualResetEvent done = new ManualResetEvent(false))
             {
-                new HttpWebStream().SendRequest(url, r => { result = r; done.Set(); });
+                new HttpWebStream { WaitInterval = waitInterval }.SendRequest(url, r => { result = r; done.Set(); });
                 Assert.True(done.WaitOne(20000));
             }
             return result;

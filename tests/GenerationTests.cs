@@ -136,6 +136,19 @@ namespace ais1.Tests
         }
 
         [Fact]
+        public void TheGenerationDialogStaysOpenWhileTheJobRuns()
+        {
+            AdvanceProperties.SiteCreateMode = "U";
+            AdvanceProperties.SiteUnionMode = "P";
+            using (P0901 form = new P0901())
+            {
+                // the user closes the dialog as soon as the job has started
+                form.Shown += (sender, e) => form.Close();
+                Assert.Equal(DialogResult.OK, Guarded(() => form.ShowDialog()));
+            }
+        }
+
+        [Fact]
         public void TheStyleSheetNamesTheFontOfTheSitesFontCode()
         {
             Sql("UPDATE DT_LAYOUT SET BASIC_FONT_KIND = 'H'");

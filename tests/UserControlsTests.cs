@@ -139,6 +139,25 @@ namespace ais1.Tests
         }
 
         [Fact]
+        public void WidthBoxTakesTheWidthAndItsUnitOnlyTogether()
+        {
+            // S0101's whole width: "幅の値と単位はセットで入力してください。"
+            using (Form form = new Form())
+            {
+                WidthBox box = new WidthBox();
+                form.Controls.Add(box);
+                form.Show();
+                box.WidthValue = DBNull.Value;
+                box.WidthUnit = WidthBox.NON_SELECT_VALUE;
+                Assert.True(box.InputCheck());
+                box.WidthUnit = WidthBox.PIXEL_VALUE;
+                Assert.False(box.InputCheck());
+                box.WidthValue = 800;
+                Assert.True(box.InputCheck());
+            }
+        }
+
+        [Fact]
         public void FilePathButtonChecksTheFileInTheSiteAndIsClearedFromItsClearButton()
         {
             string art = Path.Combine(TestSupport.RepoRoot, "resources/placeholder.png");
