@@ -69,7 +69,7 @@ namespace SHARP.Advance.Win.UserControls {
 	}
 }
 
-// 名前が using に書かれているだけの名前空間（型は置かない）: 046/S0104Logic.cs と 001/M0001.2.cs（旧名）。
+// 名前が using に書かれているだけの名前空間（型は置かない）: 046/S0104Logic.cs と 001/M0001_Methods.cs（旧名）。
 namespace SHARP.Advance.Win.SiteDesignModule {
 }
 namespace SHARP.Advance.Module.SiteDesignModule {
