@@ -15,7 +15,7 @@ using Xunit;
 
 namespace ais1.Tests
 {
-    /// <summary>The Common library (007) as the screens use it.</summary>
+    /// <summary>The Common library (SHARP.Advance.Win.Common) as the screens use it.</summary>
     public class CommonTests
     {
         [Fact]

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace ais1.Tests
 {
-    /// <summary>The drag-and-drop support (004) and the user controls the screens rely on (008, 018).</summary>
+    /// <summary>The drag-and-drop support and the user controls the screens rely on.</summary>
     public class UserControlsTests
     {
         /// <summary>Items of 10 pixels from y 0 down.</summary>

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ais1.Tests
 {
-    /// <summary>The version-up at the program's start (001 VersionUpControl, as Program.AppVersionUp runs it).</summary>
+    /// <summary>The version-up at the program's start (VersionUpControl, as Program.AppVersionUp runs it).</summary>
     public class VersionUpTests
     {
         private static readonly string Mdb = Path.Combine(AdvanceProperties.AppPath, "mdb", "ais1.mdb");

@@ -1,5 +1,5 @@
 // Stands in for the Ftp component of Dart PowerTCP SecureFtp (Dart.PowerTCP.SecureFtp.Ftp), with only
-// the members that 043's FTPProcess uses. The FTP work is handed to the FluentFTP package.
+// the members that FTPProcess uses. The FTP work is handed to the FluentFTP package.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

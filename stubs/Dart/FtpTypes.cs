@@ -1,5 +1,5 @@
 // Stands in for the result, listing, enum and event types of Dart PowerTCP SecureFtp
-// (Dart.PowerTCP.SecureFtp), with only the members that 043's FTPProcess, P0902 and P0902Data use.
+// (Dart.PowerTCP.SecureFtp), with only the members that FTPProcess, P0902 and P0902Data use.
 using System;
 using System.Collections;
 using System.Collections.Generic;

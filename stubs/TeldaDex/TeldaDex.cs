@@ -1,5 +1,5 @@
 // Stands in for the parts of the ActiveX HTML editor's type library (TeldaDex interop assembly) that the
-// interop files in 024_TeldaDex/src name but do not hold: the remaining event delegates, the event
+// interop files in TeldaDex/ name but do not hold: the remaining event delegates, the event
 // interfaces, the coclass interface and the Finalize half of the event provider; and for
 // mshtml.IHTMLDocument2 of the MSHTML type library, which IBrilevexWeCtl.CreateDOM returns. No COM here.
 namespace TeldaDex
