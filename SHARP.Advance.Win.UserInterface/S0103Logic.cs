@@ -15,10 +15,10 @@ namespace SHARP.Advance.Win.UserInterface
         public static DataTable GetStyleSheetData()
         {
             // DT_STYLE_SHEET テーブルのデータを抽出する
-            DataSet dshoge = S0103DataAccess.GetDtStyleSheet();
+            DataSet dsStyleSheet = S0103DataAccess.GetDtStyleSheet();
             // The query returns one result set, so only Tables[0] is passed on; it holds the rows
             // for the current SiteId.
-            return dshoge.Tables[0];
+            return dsStyleSheet.Tables[0];
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace TeldaDex
         /// for dispatch, but named-argument callers depend on the spelling.
         /// </summary>
         [DispId(27)]
-        public virtual extern int GetFileNum([In()] int t0ype);
+        public virtual extern int GetFileNum([In()] int type);
         
         [DispId(28)]
         public virtual extern void GetFileList([In()] int type, [In()] [Out()] 

@@ -54,7 +54,7 @@ namespace TeldaDex {
         void SaveFile([InAttribute()] [MarshalAs(UnmanagedType.BStr)] string file);
         
         [DispIdAttribute(27)]
-        int GetFileNum([InAttribute()] int t0ype);
+        int GetFileNum([InAttribute()] int type);
         
         /// <summary>
         /// pVal is passed by reference as a VARIANT and is overwritten by the server; the caller
