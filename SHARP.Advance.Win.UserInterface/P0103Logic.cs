@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using SHARP.Advance.Win.Common;
 
 namespace SHARP.Advance.Win.UserInterface
 {
@@ -65,7 +66,7 @@ namespace SHARP.Advance.Win.UserInterface
 
             // The limit is inclusive: a string of exactly 65,536 characters passes and 65,537
             // fails. Length counts UTF-16 code units, not bytes.
-            if (html.Length > 65536)
+            if (html.Length > Const.STRING_MAX_LENGTH)
             {
                 returnBool = false;
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
+using SHARP.Advance.Win.Common;
 
 namespace SHARP.Advance.Win.UserInterface {
     /// <summary>
@@ -70,7 +71,7 @@ namespace SHARP.Advance.Win.UserInterface {
             }
 
             // The limit is inclusive: 65,536 characters passes, 65,537 fails.
-            if (html.Length > 65536) {
+            if (html.Length > Const.STRING_MAX_LENGTH) {
                 result = false;
             }
             else {

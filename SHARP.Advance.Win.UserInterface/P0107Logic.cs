@@ -51,7 +51,7 @@ namespace SHARP.Advance.Win.UserInterface
             }
 
             // The limit counts UTF-16 characters, not bytes. Exactly 65536 passes, 65537 fails.
-            if (html.Length > 65536)
+            if (html.Length > Const.STRING_MAX_LENGTH)
             {
                 isLength = false;
             }

@@ -80,7 +80,7 @@ namespace SHARP.Advance.Win.UserInterface
 
             // The limit is inclusive. A string of exactly 65536 characters returns true, and 65537
             // returns false. Length counts UTF-16 code units, not bytes.
-            if (html.Length > 65536)
+            if (html.Length > Const.STRING_MAX_LENGTH)
             {
                 result = false;
             }

@@ -1,5 +1,6 @@
 using System;
 using AxTeldaDex;
+using SHARP.Advance.Win.Common;
 
 namespace SHARP.Advance.Win.UserInterface
 {
@@ -61,7 +62,7 @@ namespace SHARP.Advance.Win.UserInterface
                 html = string.Empty;
             }
 
-            if (html.Length > 65536)
+            if (html.Length > Const.STRING_MAX_LENGTH)
             {
                 isValid = false;
             }

@@ -153,7 +153,7 @@ namespace SHARP.Advance.Win.UserInterface
                     txtName.SelectAll();
                     return;
                 }
-                if (html.Length > 65536)
+                if (html.Length > Const.STRING_MAX_LENGTH)
                 {
                     amb.Show(MESSAGE_ID_W021);
                     return;

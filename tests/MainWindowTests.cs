@@ -107,7 +107,7 @@ namespace ais1.Tests
             {
                 DtPageSortData data = logic.GetPageInfo(row);
                 TreeNode node = new TreeNode(data.PageName) { Tag = data, Checked = data.OpeningFlg };
-                (data.TreeAddress == "000000000" ? tree.Nodes : data.PageKind == 0 ? tree.Nodes[0].Nodes : tree.Nodes[0].Nodes[0].Nodes).Add(node);
+                (data.TreeAddress == "000000000" ? tree.Nodes : data.PageKind == Const.PAGE_KIND_CATEGORY ? tree.Nodes[0].Nodes : tree.Nodes[0].Nodes[0].Nodes).Add(node);
             }
             TreeNode second = tree.Nodes[0].Nodes[1];
             second.Remove();
