@@ -130,7 +130,7 @@ namespace SHARP.Advance.Win.UserControls {
 			EndDrag();
 			// Mono can return from DoDragDrop (with the last drag-over effect) before the drop has reached the
 			// target: a round trip to the X server (Cursor.Position) brings the drop in and DoEvents hands it over.
-			Point unused = Cursor.Position;
+			_ = Cursor.Position;
 			Application.DoEvents();
 			// Move: the target kept the clone, so the original leaves its parent. A list that asks 追加/移動 keeps
 			// none yet (it removes the original itself on 移動).

@@ -365,7 +365,7 @@ namespace ais1.Tests
             string result = null;
             using (Form form = new Form())
             {
-                IntPtr handle = form.Handle;
+                _ = form.Handle;
                 // as P0901.Run and btnCancel_Click
                 B0101 scheduler = new B0101(AdvanceProperties.AppPath, 1, "P");
                 scheduler.SetCallbackControl(form);

@@ -172,7 +172,6 @@ namespace ais1.Tests
         [Fact]
         public void P0106AndP0107EditEachItsOwnVerticalMenuAndRefuseAnEmptyModuleInterval()
         {
-            string[] saved = new string[2];
             for (int i = 0; i < 2; i++)
             {
                 using (P0107 form = i == 0 ? new P0106() : new P0107())
