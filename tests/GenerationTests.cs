@@ -79,14 +79,12 @@ namespace ais1.Tests
     /// </summary>
     public class GenerationTests : IClassFixture<FtpServerFixture>
     {
-        private readonly FtpServerFixture ftp;
         private readonly string site = Path.GetFullPath(Path.Combine(AdvanceProperties.AppPath, "..", "site", "sample"));
         private readonly string html;
         private readonly List<string> messages = new List<string>();
 
         public GenerationTests(FtpServerFixture ftp)
         {
-            this.ftp = ftp;
             html = Path.Combine(ftp.Root, "public_html");
             string perl = Path.Combine(TestSupport.RepoRoot, "stubs", "ActivePerl");
             if (!Environment.GetEnvironmentVariable("PATH").StartsWith(perl))
