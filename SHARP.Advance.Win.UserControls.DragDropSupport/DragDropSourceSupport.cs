@@ -90,8 +90,8 @@ namespace SHARP.Advance.Win.UserControls.DragDropSupport
             {
                 this.CreateCursor();
             }
-            // Move wins whenever its flag is set, even in combination with others. Any other
-            // effect, Copy included, shows the None cursor; cursorSet.Copy is not used here.
+            // Move wins whenever its flag is set, even in combination with others; Copy shows the
+            // copy cursor (the plus mark) and any other effect the None cursor.
             if ((e.Effect & DragDropEffects.Move) != 0)
             {
                 // UseDefaultCursors must be false, or the system cursor replaces Cursor.Current.
@@ -106,7 +106,7 @@ namespace SHARP.Advance.Win.UserControls.DragDropSupport
             else
             {
                 e.UseDefaultCursors = false;
-                Cursor.Current = cursorSet.None;
+                Cursor.Current = (e.Effect & DragDropEffects.Copy) != 0 ? cursorSet.Copy : cursorSet.None;
             }
         }
         /// <summary>

@@ -77,6 +77,14 @@ namespace ais1.Tests
             Assert.Equal(DragDropEffects.Move, Effect(flow, 0, both));
             Assert.Equal(DragDropEffects.Copy, Effect(flow, 8, DragDropEffects.Copy));
             Assert.Equal(DragDropEffects.None, Effect(flow, 4, DragDropEffects.Copy));
+
+            // the dragged part shows the copy cursor while the target takes a copy
+            using (Button part = new Button { Size = new Size(40, 20) })
+            using (DragDropSourceSupport source = new DragDropSourceSupport(part, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)))
+            {
+                source.GiveFeedback(new GiveFeedbackEventArgs(DragDropEffects.Copy, true));
+                Assert.Same(TestSupport.Field<CursorSet>(source, "cursorSet").Copy, Cursor.Current);
+            }
         }
 
         [Fact]
