@@ -27,8 +27,9 @@ namespace SHARP.Advance.Win.UserInterface {
             // The page list always comes from the current site in the shared properties, not from
             // a caller's site ID.
             ArrayList list = _da.GetPageInfo(int.Parse(SHARP.Advance.Win.Common.AdvanceProperties.SiteId));
-            // Items are cleared before DataSource is set because a bound combo box cannot hold its
-            // own items as well.
+            // The old binding is released and Items cleared before DataSource is set, because a
+            // bound combo box can neither hold its own items as well nor have its Items cleared.
+            cmb.DataSource = null;
             cmb.Items.Clear();
             cmb.DisplayMember = "Name";
             cmb.ValueMember = "Id";
