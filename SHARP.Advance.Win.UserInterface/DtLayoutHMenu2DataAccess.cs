@@ -58,8 +58,9 @@ namespace SHARP.Advance.Win.UserInterface
 				// A null SET_MODE reads as "0", the mode that Update treats as layout mode.
 				data.SetMode = AdvanceUtil.ConvString(dr["SET_MODE"], "0");
 				data.DispPosition = AdvanceUtil.ConvString(dr["DISP_POSITION"]);
-				data.ModuleInterval = AdvanceUtil.ConvInt(dr["MODULE_INTERVAL"], 0);
-				data.MenuWidth = AdvanceUtil.ConvInt(dr["MENU_WIDTH"], 0);
+				// A NULL width or interval loads as -1, which Update writes back as NULL.
+				data.ModuleInterval = AdvanceUtil.ConvInt(dr["MODULE_INTERVAL"], -1);
+				data.MenuWidth = AdvanceUtil.ConvInt(dr["MENU_WIDTH"], -1);
 				data.MenuWidthUnit = AdvanceUtil.ConvString(dr["MENU_WIDTH_UNIT"]);
 				data.BkColor = AdvanceUtil.ConvString(dr["BKCOLOR"]);
                 data.FreeSetContent = AdvanceUtil.ConvString(dr["FREE_SET_CONTENT"]);
@@ -117,8 +118,8 @@ namespace SHARP.Advance.Win.UserInterface
                     cmd.Parameters.Add(new OleDbParameter("DISP_POSITION", System.DBNull.Value));
                 }
 
-                cmd.Parameters.Add(new OleDbParameter("MODULE_INTERVAL", data.ModuleInterval));
-                cmd.Parameters.Add(new OleDbParameter("MENU_WIDTH", data.MenuWidth));
+                cmd.Parameters.Add(new OleDbParameter("MODULE_INTERVAL", data.ModuleInterval < 0 ? (object)System.DBNull.Value : data.ModuleInterval));
+                cmd.Parameters.Add(new OleDbParameter("MENU_WIDTH", data.MenuWidth < 0 ? (object)System.DBNull.Value : data.MenuWidth));
 
                 if (data.MenuWidthUnit.Equals(string.Empty) == false)
                 {

@@ -172,18 +172,19 @@ namespace ais1.Tests
         [Fact]
         public void P0106AndP0107EditEachItsOwnVerticalMenuAndRefuseAnEmptyModuleInterval()
         {
+            // vertical menu 2's unset row saved as loaded stays unset
+            DtLayoutHMenuData unset = new P0107Logic().GetLayoutHMenuData(1);
+            Save("P0107", dac => new P0107Logic().Update(unset, dac));
+            Assert.False(new P0107Logic().GetLayoutHMenuData(1).IsConfig);
             for (int i = 0; i < 2; i++)
             {
                 using (P0107 form = i == 0 ? new P0106() : new P0107())
                 {
                     form.Show();
                     UltraNumericEditor interval = TestSupport.Field<UltraNumericEditor>(form, "uneModule");
-                    if (i == 0)
-                    {
-                        // The sample site's vertical menu 1 has no interval or width yet: both show empty.
-                        Assert.Equal(DBNull.Value, interval.Value);
-                        Assert.Equal(DBNull.Value, TestSupport.Field<WidthBox>(form, "wdbMenu").WidthValue);
-                    }
+                    // The sample site's vertical menus have no interval or width yet: both show empty.
+                    Assert.Equal(DBNull.Value, interval.Value);
+                    Assert.Equal(DBNull.Value, TestSupport.Field<WidthBox>(form, "wdbMenu").WidthValue);
                     interval.Value = DBNull.Value;
                     Assert.Contains("モジュールの間隔", Assert.Single(SaveForm(form)));
                     interval.Value = 5 + i;
